@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CharacterSkillButton : MonoBehaviour {
+	
+	public int skillIndex;
+
+	private void OnClick() {
+	}
+	
+}
