@@ -7,6 +7,8 @@ using System.Collections.Generic;
 /// follow the skill coroutines Dante, Wyatt and Lyle.
 /// </summary>
 public static class PlayerStats {
+	public enum CharacterName { DANTE = 0, WYATT = 1, LYLE = 2 }
+	
 	public delegate void OnSkillUse();
 	public static event OnSkillUse onSkillUse;
 	
