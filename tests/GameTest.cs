@@ -59,6 +59,45 @@ public abstract class GameTest : IDisposable
 		return go;
 	}
 
+	// A prefab: built like a scene object, then kept outside the scene as an asset.
+	protected static GameObject Prefab(string name, Action<GameObject> setup)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		setup(go);
+		PlayerLoop.MakeAsset(go);
+		return go;
+	}
+
+	// Gives each unset inspector field of c that holds an engine or UI part a plain one: a child
+	// with the component the field wants (count of them for an array), or a blank sound.
+	protected static void Wire(Component c, int count = 3)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
+			Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			if (t.Assembly != typeof(GameObject).Assembly || t.IsAbstract || t.IsValueType) continue;
+			if (!f.FieldType.IsArray) {
+				if (f.GetValue(c) == null) f.SetValue(c, Part(c.gameObject, f.Name, t));
+				continue;
+			}
+			Array a = (Array)f.GetValue(c) ?? Array.CreateInstance(t, count);
+			for (int i = 0; i < a.Length; i++)
+				if (a.GetValue(i) == null) a.SetValue(Part(c.gameObject, f.Name + i, t), i);
+			f.SetValue(c, a);
+		}
+	}
+
+	static object Part(GameObject parent, string name, Type t)
+	{
+		if (t == typeof(AudioClip)) return new AudioClip();
+		if (!typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject)) return null;
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		if (t == typeof(GameObject)) return go;
+		if (t == typeof(Transform)) return go.transform;
+		return go.AddComponent(t);
+	}
+
 	protected static T Child<T>(GameObject parent, string name) where T : Component
 	{
 		GameObject go = new GameObject(name);

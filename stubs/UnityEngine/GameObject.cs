@@ -125,6 +125,7 @@ namespace UnityEngine
 		{
 			c.owner = this;
 			components.Add(c);
+			if (!isAsset) PlayerLoop.Track(c, true);
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }

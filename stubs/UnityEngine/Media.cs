@@ -33,9 +33,8 @@ namespace UnityEngine
 
 		internal static void Advance(float dt)
 		{
-			foreach (GameObject go in PlayerLoop.SceneObjects())
-				foreach (Animation a in go.GetComponents<Animation>())
-					if (go.activeInHierarchy && a.enabled) a.AdvanceStates(dt);
+			foreach (Animation a in PlayerLoop.animations.ToArray())
+				if (a.gameObject.activeInHierarchy && a.enabled) a.AdvanceStates(dt);
 		}
 
 		// A clip that was never given exists as a blank placeholder.
@@ -141,12 +140,11 @@ namespace UnityEngine
 		// Sounds play in real time, whatever the time scale.
 		internal static void Advance(float dt)
 		{
-			foreach (GameObject go in PlayerLoop.SceneObjects())
-				foreach (AudioSource a in go.GetComponents<AudioSource>())
-					if (a.playing && go.activeInHierarchy) {
-						a.time += dt * a.pitch;
-						if (a.clip == null || (!a.loop && a.time >= a.clip.length)) a.Stop();
-					}
+			foreach (AudioSource a in PlayerLoop.audioSources.ToArray())
+				if (a.playing && a.gameObject.activeInHierarchy) {
+					a.time += dt * a.pitch;
+					if (a.clip == null || (!a.loop && a.time >= a.clip.length)) a.Stop();
+				}
 		}
 
 		public bool isPlaying { get { return playing; } }

@@ -117,10 +117,12 @@ namespace UnityEngine
 		{
 			Vector3 p = WorldCenter;
 			for (int i = 0; i < 16; i++) {
-				p = other.ClosestPoint(p);
-				if (Contains(p)) return true;
-				p = ClosestPoint(p);
-				if (other.Contains(p)) return true;
+				Vector3 q = other.ClosestPoint(p);
+				Vector3 r = ClosestPoint(q);
+				if ((r - q).sqrMagnitude < 1e-8f) return true;
+				if ((other.ClosestPoint(r) - r).sqrMagnitude < 1e-8f) return true;
+				if ((r - p).sqrMagnitude < 1e-10f) return false;
+				p = r;
 			}
 			return false;
 		}
@@ -256,9 +258,8 @@ namespace UnityEngine
 		static List<Collider> LiveColliders()
 		{
 			List<Collider> list = new List<Collider>();
-			foreach (GameObject go in PlayerLoop.SceneObjects())
-				foreach (Collider c in go.GetComponents<Collider>())
-					if (c.Live) list.Add(c);
+			foreach (Collider c in PlayerLoop.colliders)
+				if (c.Live) list.Add(c);
 			return list;
 		}
 
@@ -320,17 +321,26 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
-			foreach (GameObject go in PlayerLoop.SceneObjects()) {
-				Rigidbody r = go.GetComponent<Rigidbody>();
-				if (r != null && !r.isKinematic && go.activeInHierarchy) go.transform.position += r.velocity * dt;
-			}
+			foreach (Rigidbody r in PlayerLoop.bodies.ToArray())
+				if (!r.isKinematic && r.gameObject.activeInHierarchy) r.transform.position += r.velocity * dt;
 			List<Collider> live = LiveColliders();
+			// Each shape's bounding sphere rules out pairs that are far apart.
+			Vector3[] centers = new Vector3[live.Count];
+			float[] radii = new float[live.Count];
+			Rigidbody[] bodies = new Rigidbody[live.Count];
+			for (int i = 0; i < live.Count; i++) {
+				Bounds b = live[i].bounds;
+				centers[i] = b.center;
+				radii[i] = b.size.magnitude / 2;
+				bodies[i] = live[i].attachedRigidbody;
+			}
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++) {
 					Collider a = live[i], b = live[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = bodies[i], rb = bodies[j];
 					if ((ra == null && rb == null) || ra == rb) continue;
+					if ((centers[i] - centers[j]).magnitude > radii[i] + radii[j]) continue;
 					Tuple<Collider, Collider> p = Pair(a, b);
 					if (!ignored.Contains(p) && a.Overlaps(b)) now.Add(p);
 				}

@@ -12,20 +12,46 @@ namespace UnityEngine
 		static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 		static float fixedTimeLeft;
 		internal static bool creatingAsset;
 		internal static string levelToLoad;
 
 
+		// The scene's colliders, animations and sound sources, which the engine steps each frame.
+		internal static readonly List<Collider> colliders = new List<Collider>();
+		internal static readonly List<Animation> animations = new List<Animation>();
+		internal static readonly List<AudioSource> audioSources = new List<AudioSource>();
+		internal static readonly List<Rigidbody> bodies = new List<Rigidbody>();
+
 		internal static void Register(GameObject go) { scene.Add(go); }
+
+		internal static void Track(Component c, bool add)
+		{
+			if (c is Collider) { if (add) colliders.Add((Collider)c); else colliders.Remove((Collider)c); }
+			if (c is Animation) { if (add) animations.Add((Animation)c); else animations.Remove((Animation)c); }
+			if (c is AudioSource) { if (add) audioSources.Add((AudioSource)c); else audioSources.Remove((AudioSource)c); }
+			if (c is Rigidbody) { if (add) bodies.Add((Rigidbody)c); else bodies.Remove((Rigidbody)c); }
+		}
+
+		// Turns an object built inactive in the scene into an asset (a prefab) that is active but
+		// outside the scene: scene objects reference it, and Instantiate copies it into the scene.
+		public static void MakeAsset(GameObject go)
+		{
+			foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) {
+				t.gameObject.isAsset = true;
+				scene.Remove(t.gameObject);
+				foreach (Component c in t.gameObject.components) Track(c, false);
+			}
+			go.activeFlag = true;
+		}
 
 		internal static GameObject[] SceneObjects() { return scene.ToArray(); }
 
 		public static Type FindType(string className)
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
-				Type t = a.GetType(className, false);
+				Type t = a.GetType(className, false) ?? a.GetType("UnityEngine." + className, false);
 				if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
 			}
 			return null;
@@ -33,9 +59,11 @@ namespace UnityEngine
 
 		static MethodInfo Find(Type type, string name, bool withArg)
 		{
-			string key = type.FullName + ":" + name + ":" + withArg;
+			Dictionary<string, MethodInfo> ofType;
+			if (!methods.TryGetValue(type, out ofType)) methods[type] = ofType = new Dictionary<string, MethodInfo>();
+			string key = withArg ? name + "(arg)" : name;
 			MethodInfo found;
-			if (methods.TryGetValue(key, out found)) return found;
+			if (ofType.TryGetValue(key, out found)) return found;
 			MethodInfo any = null;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
@@ -46,15 +74,12 @@ namespace UnityEngine
 				if (found != null) break;
 			}
 			if (found == null) found = any;
-			methods[key] = found;
+			ofType[key] = found;
 			return found;
 		}
 
-		// Calls a method by name and returns what it returned (used for coroutines by name).
-		internal static object Call(MonoBehaviour target, string name, object arg)
+		static object Call(MonoBehaviour target, MethodInfo m, object arg)
 		{
-			MethodInfo m = Find(target.GetType(), name, arg != null);
-			if (m == null) return null;
 			try {
 				return m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
 			} catch (TargetInvocationException e) {
@@ -63,12 +88,19 @@ namespace UnityEngine
 			}
 		}
 
+		// Calls a method by name and returns what it returned (used for coroutines by name).
+		internal static object Call(MonoBehaviour target, string name, object arg)
+		{
+			MethodInfo m = Find(target.GetType(), name, arg != null);
+			return m == null ? null : Call(target, m, arg);
+		}
+
 		// Sends a Unity message; a method that returns IEnumerator runs as a coroutine.
 		internal static bool Invoke(MonoBehaviour target, string name, object arg, bool message)
 		{
 			MethodInfo m = Find(target.GetType(), name, arg != null);
 			if (m == null) return false;
-			object result = Call(target, name, arg);
+			object result = Call(target, m, arg);
 			if (result is IEnumerator) StartCoroutine(target, (IEnumerator)result, null);
 			return true;
 		}
@@ -87,6 +119,8 @@ namespace UnityEngine
 		{
 			if (go.isAsset) return;
 			foreach (Component c in go.components.ToArray()) {
+				// An Awake may deactivate its own object: the rest wake on its next activation.
+				if (active && !go.activeInHierarchy) return;
 				if (active) {
 					if (!c.awoken) Awaken(c);
 					else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Invoke((MonoBehaviour)c, "OnEnable", null, false);
@@ -197,32 +231,34 @@ namespace UnityEngine
 				Invoke(mb, "OnDestroy", null, false);
 			}
 			c.destroyed = true;
+			Track(c, false);
 		}
 
 		static void CallAll(string message)
 		{
 			foreach (GameObject go in scene.ToArray()) {
 				if (!go.activeInHierarchy) continue;
-				foreach (Component c in go.components.ToArray()) {
-					MonoBehaviour mb = c as MonoBehaviour;
+				for (int i = 0; i < go.components.Count; i++) {
+					MonoBehaviour mb = go.components[i] as MonoBehaviour;
 					if (mb == null || mb.destroyed || !mb.enabled || !go.activeInHierarchy) continue;
 					if (message == "Start") {
 						if (mb.started) continue;
 						mb.started = true;
-					} else if (!mb.started) continue;
+					} else if (!mb.started || Find(mb.GetType(), message, false) == null) continue;
 					Invoke(mb, message, null, false);
 				}
 			}
 		}
 
-		// Runs one frame of dt seconds (scaled by Time.timeScale): FixedUpdate and physics steps,
-		// Start, Update, coroutines, engine state, LateUpdate, end-of-frame coroutines, destroys,
+		// Runs one frame of dt seconds (scaled by Time.timeScale): Start, FixedUpdate and physics
+		// steps, Update, coroutines, engine state, LateUpdate, end-of-frame coroutines, destroys,
 		// and a requested level load.
 		public static void Frame(float dt)
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = dt;
 			Time.realtimeSinceStartup += dt;
+			CallAll("Start");
 			float scaled = dt * Time.timeScale;
 			Time.time += scaled;
 			fixedTimeLeft += scaled;
@@ -233,7 +269,6 @@ namespace UnityEngine
 				Physics.Step(Time.fixedDeltaTime);
 			}
 			Time.deltaTime = scaled;
-			CallAll("Start");
 			CallAll("Update");
 			RunCoroutines(false);
 			Animation.Advance(scaled);
@@ -275,6 +310,10 @@ namespace UnityEngine
 			creatingAsset = false;
 			foreach (GameObject go in scene.ToArray()) go.destroyed = true;
 			scene.Clear();
+			colliders.Clear();
+			animations.Clear();
+			audioSources.Clear();
+			bodies.Clear();
 			coroutines.Clear();
 			toDestroy.Clear();
 			levelToLoad = null;
