@@ -7,8 +7,8 @@ public class ArabicTextFixer : MonoBehaviour {
 	}
 	
 	void Start () {
-		// Only runs when the language code is "arabic".
-		if(LanguageDictionary.currentLanguage == "arabic") {
+		// Only runs when the language code is "ar".
+		if(LanguageDictionary.currentLanguage == "ar") {
 			myLabel.text = UnityArabicSupport.ArabicFixer.Fix(myLabel.text);
 			
 			// Left-side pivots are mirrored to the right for right-to-left text.
