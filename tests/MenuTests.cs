@@ -16,6 +16,7 @@ public class MenuTests : GameTest
 	UISprite musicMuted, sfxMuted;
 	UILabel yesLabel, noLabel, creditsLabel, arabicLabel, fireballDamage;
 	AudioSource music;
+	TextMesh sign;
 	UIAtlas menuAtlas;
 	CSCameraHandler csCamera;
 	Transform[] camPositions = new Transform[3];
@@ -94,6 +95,9 @@ public class MenuTests : GameTest
 			dante = d.gameObject;
 			Child<Animation>(go, "Wyatt").gameObject.AddComponent<MenuWyattAnimator>().typingClip = new AudioClip();
 			Child<Animation>(go, "Lyle").gameObject.AddComponent<MenuLyleAnimator>().typingClip = new AudioClip();
+			sign = Child<TextMesh>(go, "Sign");
+			sign.text = "نعم";
+			sign.gameObject.AddComponent<ArabicTextFixerTemp>();
 		});
 		shopHolder = Build("ShopHolder", go => { });
 		charHolder = Build("CharSelectionHolder", go => {
@@ -106,8 +110,10 @@ public class MenuTests : GameTest
 			csCamera = Child<CSCameraHandler>(go, "CSCamera");
 			csCamera.camPositions = camPositions;
 		});
-		UIFont bold = Child<UIFont>(charHolder, "LubalinBold");
-		UIFont regular = Child<UIFont>(charHolder, "Segoe");
+		GameObject fonts = new GameObject("Fonts");
+		fonts.SetActive(false);
+		UIFont bold = Child<UIFont>(fonts, "LubalinBold");
+		UIFont regular = Child<UIFont>(fonts, "Segoe");
 		resetPanel = Build("PopupPanel", go => {
 			resetPopup = new GameObject("ResetPopup");
 			resetPopup.transform.parent = go.transform;
@@ -313,8 +319,9 @@ public class MenuTests : GameTest
 		OpenMenu();
 		Assert.Equal("Yes", yesLabel.text);
 		Assert.Equal("HD-enMenu", menuAtlas.replacement.name);
-		// The Arabic choice reads joined in every language.
+		// The Arabic choice and sign read joined in every language.
 		Assert.Equal("\uFE94\uFEF4\uFE91\uFEAE\uFECC\uFEDF\uFE8D", arabicLabel.text);
+		Assert.Equal("\uFEE2\uFECC\uFEE7", sign.text);
 
 		// The language in use only closes the popup.
 		Press("LanguageButton");
