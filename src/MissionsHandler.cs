@@ -49,9 +49,12 @@ public class MissionsHandler : MonoBehaviour {
 		return false;
 	}
 	
+	/// <summary>
+	/// Stores the progress clamped to the target, as the mission shows it once completed.
+	/// </summary>
 	public void UpdateMission (int index, int current, int target) {
-		missionsList[index].missionCurrentProgress = current;
-		PlayerPrefs.SetInt(missionsList[index].missionId + "Progress", current);
+		missionsList[index].missionCurrentProgress = Mathf.Min(current, target);
+		PlayerPrefs.SetInt(missionsList[index].missionId + "Progress", missionsList[index].missionCurrentProgress);
 	}
 	
 	/// <summary>
@@ -84,12 +87,15 @@ public class MissionsHandler : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Starts the mission's class with its list index and saved progress.
+	/// Starts the mission's class with its list index and saved progress. A completed one (still
+	/// listed until the level's end) stops at once, as it does when it completes.
 	/// </summary>
 	void AttachMission (int index) {
 		MissionRootClass mission = (MissionRootClass)gameObject.AddComponent("Mission" + missionsList[index].missionId);
 		mission.index = index;
 		mission.currentProgress = missionsList[index].missionCurrentProgress;
+		if (missionsList[index].missionCompleted)
+			Destroy(mission);
 		ActiveMissions.Add(missionsList[index]);
 		ActiveMissionsClass.Add(mission);
 	}
