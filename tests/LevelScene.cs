@@ -23,10 +23,17 @@ public abstract class LevelTest : GameTest
 		StartGame();
 		Application.LoadLevel(levelName);
 		PlayerLoop.Frame(0.01f);
-		BuildLevel(hero, minEnemies);
+		BuildLevel(minEnemies);
 	}
 
-	protected void BuildLevel(int hero, int minEnemies)
+	protected void BuildLevel(int minEnemies)
+	{
+		BuildScene();
+		BuildStarter(minEnemies);
+	}
+
+	// What every level scene holds besides its starter.
+	protected void BuildScene()
 	{
 		Build("Main Camera", go => {
 			go.tag = "MainCamera";
@@ -54,6 +61,10 @@ public abstract class LevelTest : GameTest
 			levelEnd.tweenTime = 0.5f;
 			Wire(levelEnd);
 		});
+	}
+
+	void BuildStarter(int minEnemies)
+	{
 		Build("Starter", go => {
 			starter = go.AddComponent<StarterRegularLevel>();
 			starter.dantePlayer = HeroPrefab(0);
@@ -80,7 +91,7 @@ public abstract class LevelTest : GameTest
 		});
 	}
 
-	static Transform Point(GameObject parent, string name, Vector3 position)
+	protected static Transform Point(GameObject parent, string name, Vector3 position)
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
@@ -140,7 +151,7 @@ public abstract class LevelTest : GameTest
 	}
 
 	// The parts every fighting unit has: a body, feet that feel the ground and a model.
-	static void Body(GameObject go, int layer)
+	protected static void Body(GameObject go, int layer)
 	{
 		go.layer = layer;
 		go.AddComponent<Rigidbody>();
@@ -153,7 +164,7 @@ public abstract class LevelTest : GameTest
 		Child<Animation>(go, "Model");
 	}
 
-	static Transform Part(GameObject go, string name, Vector3 local)
+	protected static Transform Part(GameObject go, string name, Vector3 local)
 	{
 		Transform t = new GameObject(name).transform;
 		t.parent = go.transform;
