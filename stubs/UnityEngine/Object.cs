@@ -38,6 +38,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject go = original as GameObject;
 			Component comp = original as Component;
 			if (comp != null) go = comp.gameObject;
