@@ -694,8 +694,6 @@ public class LFHandler : MonoBehaviour
 					}
 				}
 				
-				PlayerPrefs.SetFloat("playerExperience", PlayerStats.playerExperience);
-				
 				if (PlayerStats.playerLevel <= DataStore.Instance.levelExpRequirements.Length)
 					totalIncrementPercent += PlayerStats.playerExperience / DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1];
 			}
@@ -703,6 +701,9 @@ public class LFHandler : MonoBehaviour
 			{
 				totalIncrementPercent = PlayerStats.playerExperience / DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1] - initialPercent;
 			}
+			
+			// Saved with or without a level-up, so no experience is lost when the game closes.
+			PlayerPrefs.SetFloat("playerExperience", PlayerStats.playerExperience);
 
 			xpLoopAS.PlayClip();
 

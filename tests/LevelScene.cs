@@ -59,9 +59,13 @@ public abstract class LevelTest : GameTest
 			levelEnd = go.AddComponent<LFHandler>();
 			levelEnd.missionPrefab = Prefab("Mission", p => Wire(p.AddComponent<MissionInfo>()));
 			levelEnd.tweenTime = 0.5f;
+			LevelEndParts(levelEnd);
 			Wire(levelEnd);
 		});
 	}
+
+	// Parts of the level end screen that a test class gives before the rest are wired plainly.
+	protected virtual void LevelEndParts(LFHandler lf) { }
 
 	void BuildStarter(int minEnemies)
 	{
