@@ -1,11 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// A pooled hit volume. The spawner sets Damage, Force and Position before Spawn activates it; on
-/// activation it hurts the other side inside its radius (its scale), pushes them away from
-/// Position, and deactivates itself for its pool. A volume on the Players layer hits the Enemy and
-/// Boss layers; any other hits Players. A hero skill's volume names the skill in skillName, and
-/// its hits count for Dante's skill use and kills.
+/// A pooled hit volume. The spawner sets Damage, Force and Position before Spawn activates it; in
+/// the first physics step after activation it hurts the other side inside its radius (its scale),
+/// pushes them away from Position, and deactivates itself for its pool. A pool that fills up
+/// activates and puts away each volume at once, so that hits nothing. A volume on the Players
+/// layer hits the Enemy and Boss layers; any other hits Players. A hero skill's volume names the
+/// skill in skillName, and its hits count for Dante's skill use and kills.
 /// </summary>
 public class DamageDealer : MonoBehaviour {
 	public string skillName = "";
@@ -18,7 +19,7 @@ public class DamageDealer : MonoBehaviour {
 	public float Force { get { return force; } set { force = value; } }
 	public Vector3 Position { get { return position; } set { position = value; } }
 	
-	void OnEnable () {
+	void FixedUpdate () {
 		int layerTargets = gameObject.layer == 10 ? (1 << 11) | (1 << 23) : 1 << 10;
 		Collider[] hits = Physics.OverlapSphere(transform.position, transform.localScale.x, layerTargets);
 		for (int i = 0; i < hits.Length; i++) {

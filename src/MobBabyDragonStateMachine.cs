@@ -92,9 +92,8 @@ public class MobBabyDragonStateMachine : MobStateMachine {
 		attackMeleeWindPool = new ObjectRecycler();
 		attackMeleeWindPool.CreatePool(ObjectName.enemySkillHolder, "BabyDragon-Breath-Effects", attackMeleePrefab, 2);
 		
-		// attackRangeAudioSources is passed here where the melee sources might be expected;
-		// behaviour depends on AttachAudioSources.
-		attackMeleeAudioSources = AudioSourceExtension.AttachAudioSources(attackRangeAudioSources, clipAttackMelee, myTransform, 2, false);
+		// Two sources for the breath sound, like the fireball's.
+		attackMeleeAudioSources = AudioSourceExtension.AttachAudioSources(attackMeleeAudioSources, clipAttackMelee, myTransform, 2, false);
 		attackMeleeAudioSources[0].gameObject.AddComponent<SFXListener>();
 
 	}

@@ -1,0 +1,245 @@
+using UnityEngine;
+using Xunit;
+
+// A level scene without the regular starter's party and waves (its base StarterGame resets the
+// level), where mobs are spawned as a pool would and fight party members that only take hits.
+// Prefab builders for the six mob types besides the fixture's zombie.
+public abstract class MobScene : LevelTest
+{
+	protected void LoadMobScene()
+	{
+		Random.seed = 6;
+		PlayerPrefs.SetInt("teste8", 1);
+		StartGame();
+		Application.LoadLevel("Level-School");
+		PlayerLoop.Frame(0.01f);
+		BuildScene();
+		Build("Starter", go => go.AddComponent<StarterGame>());
+	}
+
+	// A party member that stands and takes hits (an ally's health, no brain).
+	protected static NPCHealthHandler Member(Vector3 position)
+	{
+		NPCHealthHandler health = null;
+		Build("Member", go => {
+			Body(go, Players);
+			go.transform.position = position;
+			health = go.AddComponent<NPCHealthHandler>();
+			Wire(health);
+		});
+		return health;
+	}
+
+	// A mob as the enemy pool spawns it; faded in when the engine reaches the appear event.
+	protected static MobStateMachine Spawn(GameObject prefab, Vector3 position, float yaw, bool fadeIn = true)
+	{
+		GameObject mob = (GameObject)Object.Instantiate(prefab, position, Quaternion.Euler(0, yaw, 0));
+		if (fadeIn) mob.SendMessage("StartFadeIn");
+		return mob.GetComponent<MobStateMachine>();
+	}
+
+	// The parts every mob has besides its attacks: body, finder, status, health, animator.
+	static void Mob<TMachine, TAnimator>(GameObject go, float health, System.Action<TMachine> attacks)
+		where TMachine : MobStateMachine where TAnimator : MobAnimator
+	{
+		Body(go, Enemy);
+		go.AddComponent<StatusHandler>();
+		Child<MobEnemyFinder>(go, "EnemyFinder");
+		TMachine mob = go.AddComponent<TMachine>();
+		mob.sightRange = 10;
+		mob.movementSpeed = 4;
+		mob.actionRange = 2;
+		mob.goldValue = 7;
+		mob.experienceValue = 3;
+		mob.dissolvingRenderer = Child<Renderer>(go, "Dissolving").gameObject;
+		attacks(mob);
+		Wire(mob, 1);
+		Wire(go.AddComponent<TAnimator>());
+		MobHealthHandler h = go.AddComponent<MobHealthHandler>();
+		h.mobHealth = health;
+		Wire(h);
+	}
+
+	static GameObject Volume(string name)
+	{
+		return Prefab(name, p => { p.layer = Enemy; p.AddComponent<DamageDealer>(); });
+	}
+
+	static GameObject Effect(string name) { return Prefab(name, p => p.AddComponent<ParticleSystem>()); }
+
+	// A pooled flying attack with its trail particles.
+	static GameObject Missile<T>(string name) where T : MissileProjectileTemplate
+	{
+		return Prefab(name, p => {
+			p.layer = Enemy;
+			p.AddComponent<Rigidbody>();
+			p.AddComponent<SphereCollider>().radius = 0.2f;
+			Wire(p.AddComponent<T>());
+		});
+	}
+
+	protected static GameObject BearsPrefab()
+	{
+		return Prefab("Bears", go => Mob<MobBearsStateMachine, MobBearsAnimator>(go, 60, bears => {
+			bears.placeholderDamageFront = Part(go, "DamageFront", new Vector3(0, 0, 1.5f));
+			bears.damageDealer = Volume("BearsSlash");
+			bears.attack01Damage = bears.attack02Damage = 5;
+			bears.attack03Damage = 10;
+			bears.attack01Radius = bears.attack02Radius = bears.attack03Radius = 1.5f;
+			bears.attack03Prefab = Effect("BearsBash");
+			Child<NewTimedTrailRenderer>(go, "Trail");
+		}));
+	}
+
+	protected static GameObject TrollPrefab()
+	{
+		return Prefab("Troll", go => Mob<MobTrollStateMachine, MobTrollAnimator>(go, 80, troll => {
+			troll.placeholderDamageFront = Part(go, "DamageFront", new Vector3(0, 0, 1.5f));
+			troll.damageDealer = Volume("TrollBash");
+			troll.attackLightDamage = 10;
+			troll.attackHeavyDamage = 20;
+			troll.attackLightRadius = troll.attackHeavyRadius = 1.5f;
+			troll.attackHeavyCooldown = 3;
+			troll.attackHeavyPrefab = Effect("TrollBashHeavy");
+			Child<NewTimedTrailRenderer>(go, "Trail");
+		}));
+	}
+
+	protected static GameObject VomitTrollPrefab()
+	{
+		return Prefab("VomitTroll", go => Mob<MobVomitTrollStateMachine, MobVomitTrollAnimator>(go, 50, troll => {
+			troll.damageDealer = Volume("VomitExplosion");
+			troll.attackDamage = 30;
+			troll.attackRadius = 3;
+			troll.attackExplosionPrefab = Effect("VomitExplosionEffect");
+			troll.meshObjects = new GameObject[] {
+				Child<Renderer>(go, "Body").gameObject, Child<Renderer>(go, "Head").gameObject, Child<Renderer>(go, "Belly").gameObject
+			};
+		}));
+	}
+
+	protected static GameObject MagePrefab()
+	{
+		return Prefab("Mage", go => Mob<MobMageStateMachine, MobMageAnimator>(go, 40, mage => {
+			mage.actionRange = 6;
+			mage.attackRange = 8;
+			mage.attackDamage = 4;
+			mage.attackTimePerTick = 0.25f;
+			mage.attackDuration = 1;
+			mage.attackCooldown = 2;
+		}));
+	}
+
+	protected static GameObject PlantPrefab()
+	{
+		return Prefab("Plant", go => Mob<MobPlantStateMachine, MobPlantAnimator>(go, 40, plant => {
+			plant.actionRange = 8;
+			plant.meleeRange = 2;
+			plant.placeholderSpellPos = Part(go, "SpellPos", new Vector3(0, 0.5f, 1));
+			plant.placeholderSpellFrontPos = Part(go, "SpellFrontPos", new Vector3(0, 0.5f, 2));
+			plant.damageDealer = Volume("PlantBash");
+			plant.attackMeleePrefab = Effect("PlantBashEffect");
+			plant.attackCooldown = 2;
+			plant.attackRangeDamage = 8;
+			plant.attackRangeSpeed = 10;
+			plant.attackRangeRange = 10;
+			plant.attackRangePrefab = Missile<MobPlantProjectileBehaviour>("PlantSpit");
+			plant.attackWhirlwindTicks = 4;
+			plant.attackWhirlwindRadius = 20;
+			plant.attackWhirlwindSpeed = 10;
+			plant.attackWhirlwindRange = 20;
+			plant.attackWhirlwindPrefab = plant.attackRangePrefab;
+		}));
+	}
+
+	protected static GameObject BabyDragonPrefab()
+	{
+		return Prefab("BabyDragon", go => Mob<MobBabyDragonStateMachine, MobBabyDragonAnimator>(go, 50, dragon => {
+			dragon.actionRange = 8;
+			dragon.minRange = 2;
+			dragon.placeholderSpellPos = Part(go, "SpellPos", new Vector3(0, 0.5f, 1));
+			dragon.damageDealer = Volume("DragonBreath");
+			dragon.attackMeleePrefab = Effect("DragonBreathEffect");
+			dragon.attackCooldown = 2;
+			dragon.attackRangeDamage = 12;
+			dragon.attackRangeSpeed = 10;
+			dragon.attackRangeRange = 10;
+			dragon.attackRangePrefab = Missile<MobBabyDragonFireballBehaviour>("DragonFireball");
+		}));
+	}
+
+	protected static MobStateMachine[] AliveMobs()
+	{
+		return GameObject.Find(ObjectName.unitHolder) == null ? new MobStateMachine[0] : GameObject.Find(ObjectName.unitHolder).GetComponentsInChildren<MobStateMachine>();
+	}
+}
+
+// Mobs finding, chasing, attacking and hurting party members, and dying.
+public class MobTests : MobScene
+{
+	[Fact]
+	public void MobFindsAMemberInSightClosesInHurtsItAndDiesOnce()
+	{
+		LoadMobScene();
+		NPCHealthHandler near = Member(new Vector3(0, 1, 0));
+		NPCHealthHandler far = Member(new Vector3(0, 1, 80));
+		GameObject zombiePrefab = ZombiePrefab();
+		MobStateMachine zombie = Spawn(zombiePrefab, new Vector3(0, 1, 3.5f), 180);
+		Assert.Equal(1, GlobalProgress.monstersAlive);
+		Run(2.3f);
+		Assert.Same(near.transform, zombie.TargetTransform);
+		Assert.True(zombie.transform.position.z < 3.4f);
+		Run(1.3f);
+		Assert.True(near.Health < near.MaxHealth);
+		Assert.Equal(far.MaxHealth, far.Health);
+
+		int zombieKills = GlobalStats.zombieKills;
+		MobHealthHandler health = zombie.GetComponent<MobHealthHandler>();
+		health.TakeDamage(1000);
+		health.TakeDamage(1000);
+		Assert.True(zombie.dead);
+		Assert.Equal(0, GlobalProgress.monstersAlive);
+		Assert.Equal(1, GlobalProgress.monstersKilled);
+		Assert.Equal(10f, GlobalProgress.goldToReceive);
+		Assert.Equal(5f, GlobalProgress.xpToReceive);
+		Assert.Equal(zombieKills + 1, GlobalStats.zombieKills);
+		// It fades out and leaves the scene without counting again.
+		Run(3.2f);
+		Assert.False(zombie.gameObject.activeSelf);
+		Assert.Equal(0, GlobalProgress.monstersAlive);
+	}
+
+	// Each type's attack path (combo, bashes, explosion, beam, spit, fireball) against its own
+	// member, then its death and kill counter.
+	[Fact]
+	public void EveryMobTypeAttacksItsWayAndCountsItsKill()
+	{
+		LoadMobScene();
+		GameObject[] prefabs = { BearsPrefab(), TrollPrefab(), VomitTrollPrefab(), MagePrefab(), PlantPrefab(), BabyDragonPrefab() };
+		System.Func<int>[] kills = {
+			() => GlobalStats.bearsKills, () => GlobalStats.trollKills, () => GlobalStats.vomitTrollKills,
+			() => GlobalStats.mageKills, () => GlobalStats.plantKills, () => GlobalStats.babyDragonKills
+		};
+		NPCHealthHandler[] members = new NPCHealthHandler[6];
+		MobStateMachine[] mobs = new MobStateMachine[6];
+		int[] before = new int[6];
+		for (int i = 0; i < 6; i++) {
+			before[i] = kills[i]();
+			members[i] = Member(new Vector3(40 * i, 1, 0));
+			mobs[i] = Spawn(prefabs[i], new Vector3(40 * i, 1, i < 3 ? 3.5f : 5), 180);
+		}
+		Run(4.3f);
+		for (int i = 0; i < 6; i++)
+			Assert.True(members[i].Health < members[i].MaxHealth, prefabs[i].name);
+		// The exploding troll took itself down with its blast; the rest fall to a hit.
+		Assert.True(mobs[2].dead);
+		for (int i = 0; i < 6; i++)
+			mobs[i].GetComponent<MobHealthHandler>().TakeDamage(1000);
+		for (int i = 0; i < 6; i++)
+			Assert.Equal(before[i] + 1, kills[i]());
+		Assert.Equal(0, GlobalProgress.monstersAlive);
+		Assert.Equal(6, GlobalProgress.monstersKilled);
+		Assert.Equal(6 * 7f, GlobalProgress.goldToReceive);
+		Assert.Equal(6 * 3f, GlobalProgress.xpToReceive);
+	}
+}
