@@ -6,8 +6,12 @@ using Xunit;
 // Prefab builders for the six mob types besides the fixture's zombie.
 public abstract class MobScene : LevelTest
 {
+	// The layer of mobs' flying attacks, which the project keeps from meeting each other.
+	const int EnemyShots = 12;
+
 	protected void LoadMobScene()
 	{
+		Physics.IgnoreLayerCollision(EnemyShots, EnemyShots);
 		Random.seed = 6;
 		PlayerPrefs.SetInt("teste8", 1);
 		StartGame();
@@ -46,7 +50,7 @@ public abstract class MobScene : LevelTest
 		go.AddComponent<StatusHandler>();
 		Child<MobEnemyFinder>(go, "EnemyFinder");
 		TMachine mob = go.AddComponent<TMachine>();
-		mob.sightRange = 10;
+		mob.sightRange = 15;
 		mob.movementSpeed = 4;
 		mob.actionRange = 2;
 		mob.goldValue = 7;
@@ -71,7 +75,7 @@ public abstract class MobScene : LevelTest
 	static GameObject Missile<T>(string name) where T : MissileProjectileTemplate
 	{
 		return Prefab(name, p => {
-			p.layer = Enemy;
+			p.layer = EnemyShots;
 			p.AddComponent<Rigidbody>();
 			p.AddComponent<SphereCollider>().radius = 0.2f;
 			Wire(p.AddComponent<T>());
@@ -133,11 +137,14 @@ public abstract class MobScene : LevelTest
 	protected static GameObject PlantPrefab()
 	{
 		return Prefab("Plant", go => Mob<MobPlantStateMachine, MobPlantAnimator>(go, 40, plant => {
-			plant.actionRange = 8;
+			plant.actionRange = 14;
 			plant.meleeRange = 2;
 			plant.placeholderSpellPos = Part(go, "SpellPos", new Vector3(0, 0.5f, 1));
 			plant.placeholderSpellFrontPos = Part(go, "SpellFrontPos", new Vector3(0, 0.5f, 2));
+			plant.placeholderDamageFront = Part(go, "DamageFront", new Vector3(0, 0, 1.5f));
 			plant.damageDealer = Volume("PlantBash");
+			plant.attackMeleeDamage = 10;
+			plant.attackMeleeRadius = 1.5f;
 			plant.attackMeleePrefab = Effect("PlantBashEffect");
 			plant.attackCooldown = 2;
 			plant.attackRangeDamage = 8;
@@ -145,6 +152,7 @@ public abstract class MobScene : LevelTest
 			plant.attackRangeRange = 10;
 			plant.attackRangePrefab = Missile<MobPlantProjectileBehaviour>("PlantSpit");
 			plant.attackWhirlwindTicks = 4;
+			plant.attackWhirlwindDamage = 6;
 			plant.attackWhirlwindRadius = 20;
 			plant.attackWhirlwindSpeed = 10;
 			plant.attackWhirlwindRange = 20;
@@ -158,7 +166,10 @@ public abstract class MobScene : LevelTest
 			dragon.actionRange = 8;
 			dragon.minRange = 2;
 			dragon.placeholderSpellPos = Part(go, "SpellPos", new Vector3(0, 0.5f, 1));
+			dragon.placeholderDamageFront = Part(go, "DamageFront", new Vector3(0, 0, 1.5f));
 			dragon.damageDealer = Volume("DragonBreath");
+			dragon.attackMeleeDamage = 10;
+			dragon.attackMeleeRadius = 1.5f;
 			dragon.attackMeleePrefab = Effect("DragonBreathEffect");
 			dragon.attackCooldown = 2;
 			dragon.attackRangeDamage = 12;
@@ -193,7 +204,6 @@ public class MobTests : MobScene
 		Assert.True(near.Health < near.MaxHealth);
 		Assert.Equal(far.MaxHealth, far.Health);
 
-		int zombieKills = GlobalStats.zombieKills;
 		MobHealthHandler health = zombie.GetComponent<MobHealthHandler>();
 		health.TakeDamage(1000);
 		health.TakeDamage(1000);
@@ -202,44 +212,42 @@ public class MobTests : MobScene
 		Assert.Equal(1, GlobalProgress.monstersKilled);
 		Assert.Equal(10f, GlobalProgress.goldToReceive);
 		Assert.Equal(5f, GlobalProgress.xpToReceive);
-		Assert.Equal(zombieKills + 1, GlobalStats.zombieKills);
+		Assert.Equal(1, GlobalStats.zombieKills);
 		// It fades out and leaves the scene without counting again.
 		Run(3.2f);
 		Assert.False(zombie.gameObject.activeSelf);
 		Assert.Equal(0, GlobalProgress.monstersAlive);
 	}
 
-	// Each type's attack path (combo, bashes, explosion, beam, spit, fireball) against its own
-	// member, then its death and kill counter.
+	// Each type's attack paths against a member of its own at the distance that picks them (bears'
+	// combo, troll's bash, the exploding troll, mage's beam, plant's bash, spit and volley, dragon's
+	// breath and fireball), then each mob's death and its type's kill counter.
 	[Fact]
-	public void EveryMobTypeAttacksItsWayAndCountsItsKill()
+	public void EveryMobTypeAttacksItsWaysAndCountsItsKills()
 	{
 		LoadMobScene();
-		GameObject[] prefabs = { BearsPrefab(), TrollPrefab(), VomitTrollPrefab(), MagePrefab(), PlantPrefab(), BabyDragonPrefab() };
-		System.Func<int>[] kills = {
-			() => GlobalStats.bearsKills, () => GlobalStats.trollKills, () => GlobalStats.vomitTrollKills,
-			() => GlobalStats.mageKills, () => GlobalStats.plantKills, () => GlobalStats.babyDragonKills
-		};
-		NPCHealthHandler[] members = new NPCHealthHandler[6];
-		MobStateMachine[] mobs = new MobStateMachine[6];
-		int[] before = new int[6];
-		for (int i = 0; i < 6; i++) {
-			before[i] = kills[i]();
-			members[i] = Member(new Vector3(40 * i, 1, 0));
-			mobs[i] = Spawn(prefabs[i], new Vector3(40 * i, 1, i < 3 ? 3.5f : 5), 180);
+		GameObject plant = PlantPrefab(), dragon = BabyDragonPrefab();
+		GameObject[] prefabs = { BearsPrefab(), TrollPrefab(), VomitTrollPrefab(), MagePrefab(), plant, plant, plant, dragon, dragon };
+		float[] distances = { 3.5f, 3.5f, 3.5f, 5, 1.8f, 5, 12, 1.8f, 5 };
+		NPCHealthHandler[] members = new NPCHealthHandler[9];
+		MobStateMachine[] mobs = new MobStateMachine[9];
+		for (int i = 0; i < 9; i++) {
+			members[i] = Member(new Vector3(40 * i - 160, 1, 0));
+			mobs[i] = Spawn(prefabs[i], new Vector3(40 * i - 160, 1, distances[i]), 180);
 		}
 		Run(4.3f);
-		for (int i = 0; i < 6; i++)
-			Assert.True(members[i].Health < members[i].MaxHealth, prefabs[i].name);
+		for (int i = 0; i < 9; i++)
+			Assert.True(members[i].Health < members[i].MaxHealth, prefabs[i].name + " at " + distances[i]);
 		// The exploding troll took itself down with its blast; the rest fall to a hit.
 		Assert.True(mobs[2].dead);
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < 9; i++)
 			mobs[i].GetComponent<MobHealthHandler>().TakeDamage(1000);
-		for (int i = 0; i < 6; i++)
-			Assert.Equal(before[i] + 1, kills[i]());
+		Assert.Equal(new[] { 1, 1, 1, 1, 3, 2 }, new[] {
+			GlobalStats.bearsKills, GlobalStats.trollKills, GlobalStats.vomitTrollKills, GlobalStats.mageKills, GlobalStats.plantKills, GlobalStats.babyDragonKills
+		});
 		Assert.Equal(0, GlobalProgress.monstersAlive);
-		Assert.Equal(6, GlobalProgress.monstersKilled);
-		Assert.Equal(6 * 7f, GlobalProgress.goldToReceive);
-		Assert.Equal(6 * 3f, GlobalProgress.xpToReceive);
+		Assert.Equal(9, GlobalProgress.monstersKilled);
+		Assert.Equal(9 * 7f, GlobalProgress.goldToReceive);
+		Assert.Equal(9 * 3f, GlobalProgress.xpToReceive);
 	}
 }

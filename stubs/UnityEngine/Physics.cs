@@ -248,11 +248,21 @@ namespace UnityEngine
 	{
 		static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
 		static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
+		static readonly HashSet<int> ignoredLayers = new HashSet<int>();
 
 		internal static void Reset()
 		{
 			ignored.Clear();
 			touching.Clear();
+			ignoredLayers.Clear();
+		}
+
+		static int LayerPair(int a, int b) { return Math.Min(a, b) * 32 + Math.Max(a, b); }
+
+		// The project's layer collision matrix: colliders on these two layers never meet.
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			if (ignore) ignoredLayers.Add(LayerPair(layer1, layer2)); else ignoredLayers.Remove(LayerPair(layer1, layer2));
 		}
 
 		static List<Collider> LiveColliders()
@@ -342,7 +352,7 @@ namespace UnityEngine
 					if ((ra == null && rb == null) || ra == rb) continue;
 					if ((centers[i] - centers[j]).magnitude > radii[i] + radii[j]) continue;
 					Tuple<Collider, Collider> p = Pair(a, b);
-					if (!ignored.Contains(p) && a.Overlaps(b)) now.Add(p);
+					if (!ignored.Contains(p) && !ignoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer)) && a.Overlaps(b)) now.Add(p);
 				}
 			foreach (Tuple<Collider, Collider> p in now) {
 				bool trigger = p.Item1.isTrigger || p.Item2.isTrigger;
