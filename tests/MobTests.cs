@@ -181,11 +181,12 @@ public abstract class MobScene : LevelTest
 
 	protected static MobStateMachine[] AliveMobs()
 	{
-		return GameObject.Find(ObjectName.unitHolder) == null ? new MobStateMachine[0] : GameObject.Find(ObjectName.unitHolder).GetComponentsInChildren<MobStateMachine>();
+		GameObject units = GameObject.Find(ObjectName.unitHolder);
+		return units == null ? new MobStateMachine[0] : units.GetComponentsInChildren<MobStateMachine>();
 	}
 }
 
-// Mobs finding, chasing, attacking and hurting party members, and dying.
+// Mobs finding, chasing, attacking and hurting party members, and dying; slows on mobs.
 public class MobTests : MobScene
 {
 	[Fact]
@@ -194,8 +195,7 @@ public class MobTests : MobScene
 		LoadMobScene();
 		NPCHealthHandler near = Member(new Vector3(0, 1, 0));
 		NPCHealthHandler far = Member(new Vector3(0, 1, 80));
-		GameObject zombiePrefab = ZombiePrefab();
-		MobStateMachine zombie = Spawn(zombiePrefab, new Vector3(0, 1, 3.5f), 180);
+		MobStateMachine zombie = Spawn(ZombiePrefab(), new Vector3(0, 1, 3.5f), 180);
 		Assert.Equal(1, GlobalProgress.monstersAlive);
 		Run(2.3f);
 		Assert.Same(near.transform, zombie.TargetTransform);
@@ -249,5 +249,26 @@ public class MobTests : MobScene
 		Assert.Equal(9, GlobalProgress.monstersKilled);
 		Assert.Equal(9 * 7f, GlobalProgress.goldToReceive);
 		Assert.Equal(9 * 3f, GlobalProgress.xpToReceive);
+	}
+
+	[Fact]
+	public void SlowHalvesAMobsPaceUntilItExpiresAndANewSlowRestartsIt()
+	{
+		LoadMobScene();
+		Member(new Vector3(0, 1, 0));
+		MobStateMachine zombie = Spawn(ZombiePrefab(), new Vector3(0, 1, 10), 180);
+		StatusHandler status = zombie.GetComponent<StatusHandler>();
+		Run(2.1f);
+		status.ApplySlow(1);
+		Assert.Equal(0.5f, status.slowIntensity);
+		Run(0.6f);
+		status.ApplySlow(1);
+		Run(0.6f);
+		Assert.Equal(0.5f, status.slowIntensity);
+		Assert.InRange(zombie.rigidbody.velocity.magnitude, 1f, 2f);
+		Run(0.5f);
+		Assert.Equal(1f, status.slowIntensity);
+		Run(0.6f);
+		Assert.True(zombie.rigidbody.velocity.magnitude > 2.2f);
 	}
 }

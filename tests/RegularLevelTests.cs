@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// A regular level: its start and enemy waves, damage numbers, the potion button, and the rules
-// the fights rest on.
+// A regular level: its start and enemy waves under the cap, damage numbers and criticals, and the
+// potion button.
 public class RegularLevelTests : MobScene
 {
 	// The floating numbers showing now, by pool prefab name.
@@ -127,26 +127,5 @@ public class RegularLevelTests : MobScene
 		party[1].TakeDamage(50);
 		potionButton.SendMessage("OnPress", true);
 		Assert.True(party[1].Health < party[1].MaxHealth);
-	}
-
-	[Fact]
-	public void SlowHalvesAMobsPaceUntilItExpiresAndANewSlowRestartsIt()
-	{
-		LoadMobScene();
-		Member(new Vector3(0, 1, 0));
-		MobStateMachine zombie = Spawn(ZombiePrefab(), new Vector3(0, 1, 10), 180);
-		StatusHandler status = zombie.GetComponent<StatusHandler>();
-		Run(2.1f);
-		status.ApplySlow(1);
-		Assert.Equal(0.5f, status.slowIntensity);
-		Run(0.6f);
-		status.ApplySlow(1);
-		Run(0.6f);
-		Assert.Equal(0.5f, status.slowIntensity);
-		Assert.InRange(zombie.rigidbody.velocity.magnitude, 1f, 2f);
-		Run(0.5f);
-		Assert.Equal(1f, status.slowIntensity);
-		Run(0.6f);
-		Assert.True(zombie.rigidbody.velocity.magnitude > 2.2f);
 	}
 }
