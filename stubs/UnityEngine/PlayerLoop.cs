@@ -71,7 +71,7 @@ namespace UnityEngine
 					if ((m.GetParameters().Length == 1) == withArg) { found = m; break; }
 					if (any == null) any = m;
 				}
-				if (found != null) break;
+				if (found != null || any != null) break;
 			}
 			if (found == null) found = any;
 			ofType[key] = found;
