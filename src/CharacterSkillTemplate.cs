@@ -71,15 +71,15 @@ public class CharacterSkillTemplate : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Keeps the skill on cooldown for time seconds. With showOnHud the skill's button shrinks and
-	/// grows back over that time.
+	/// Keeps the skill on cooldown for time seconds while its button shrinks and grows back. With
+	/// setLength the button's full cooldown becomes time too: the HUD took it from the data before
+	/// Fireball and Autoshot set their cooldown in Start.
 	/// </summary>
-	protected IEnumerator FinishCooldown (float time, bool showOnHud) {
+	protected IEnumerator FinishCooldown (float time, bool setLength) {
 		onCooldown = true;
-		if (showOnHud) {
+		if (setLength)
 			InterfaceManager.Instance.skillInfo[slot].skillCooldown = time;
-			InterfaceManager.Instance.skillInfo[slot].skillCooldownTimer = time;
-		}
+		InterfaceManager.Instance.skillInfo[slot].skillCooldownTimer = time;
 		yield return new WaitForSeconds(time);
 		onCooldown = false;
 	}
