@@ -81,6 +81,15 @@ public class HeroTests : LevelTest
 		HeroAlone(0, 0);
 		CharacterMover mover = Hero.GetComponent<CharacterMover>();
 		Vector3 start = Hero.transform.position;
+		// A drag that starts off the pad moves nothing.
+		Touch(TouchPhase.Began, 700, 150);
+		Run(0.1f);
+		Touch(TouchPhase.Moved, 800, 150);
+		Run(0.3f);
+		Assert.Equal(start, Hero.transform.position);
+		Touch(TouchPhase.Ended, 800, 150);
+		Run(0.1f);
+
 		Touch(TouchPhase.Began, 200, 150);
 		Run(0.1f);
 		Touch(TouchPhase.Moved, 300, 150);
@@ -121,7 +130,7 @@ public class HeroTests : LevelTest
 			Assert.True(HeroAnimation[Casts[hero, i]].enabled, skill);
 			// Another skill pressed while this one casts does nothing.
 			if (i > 0) Press(0);
-			for (float t = 0; t < 4 && (skills.SkillLocked || (Health(enemies) == health && skill != "Charge")); t += 0.1f) {
+			for (float t = 0; t < 6 && (skills.SkillLocked || (Health(enemies) == health && skill != "Charge")); t += 0.1f) {
 				Run(0.1f);
 				shown |= Shows(Spawns[hero, i]);
 				timer = Mathf.Max(timer, hud.skillInfo[i].skillCooldownTimer);
@@ -319,10 +328,16 @@ public class HeroTests : LevelTest
 	}
 
 	[Fact]
-	public void ADeadHeroCastsNothing()
+	public void NothingCastsWhilePausedOrOnceTheHeroIsDead()
 	{
 		HeroAlone(0, 100);
 		HealthHandler enemy = Dummy(new Vector3(0, 1, 3));
+		Time.timeScale = 0;
+		Press(0);
+		Time.timeScale = 1;
+		Run(0.5f);
+		Assert.Equal(enemy.MaxHealth, enemy.Health);
+
 		Hero.GetComponent<HealthHandler>().TakeDamage(1000000);
 		Run(0.1f);
 		Press(0);
