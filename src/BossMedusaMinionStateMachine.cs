@@ -293,9 +293,9 @@ public class BossMedusaMinionStateMachine : MonoBehaviour {
 	}
 	
 	private void Suicide(){
-		// Dies through its own HealthHandler with full max health as damage, so the normal death
-		// path runs.
-		GetComponent<HealthHandler>().TakeDamage(GetComponent<HealthHandler>().MaxHealth);
+		// Dies through its own HealthHandler, so the normal death path runs. Five times max health
+		// kills it even with the lowest 0.9 damage roll, so it explodes only once.
+		GetComponent<HealthHandler>().TakeDamage(GetComponent<HealthHandler>().MaxHealth * 5);
 	}
 	
 	public virtual void KillingBlow () {
