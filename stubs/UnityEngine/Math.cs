@@ -212,8 +212,6 @@ namespace UnityEngine
 		// Tests may seed the generator for repeatable runs.
 		public static int seed { set { generator = new System.Random(value); } }
 
-		public static float value { get { return (float)generator.NextDouble(); } }
-
 		// Both ends included for floats; max excluded for ints, as in Unity.
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 

@@ -22,7 +22,7 @@ namespace UnityEngine
 		public bool enabled;
 		public WrapMode wrapMode = WrapMode.Default;
 		public AnimationBlendMode blendMode;
-		public readonly List<Transform> mixingTransforms = new List<Transform>();
+		readonly List<Transform> mixingTransforms = new List<Transform>();
 
 		public void AddMixingTransform(Transform mix) { mixingTransforms.Add(mix); }
 	}
