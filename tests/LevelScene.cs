@@ -242,16 +242,32 @@ public abstract class LevelTest : GameTest
 		});
 	}
 
+	// The parts every mob has besides its attacks: body, finder, status, health, animator.
+	protected static void Mob<TMachine, TAnimator>(GameObject go, float health, System.Action<TMachine> attacks)
+		where TMachine : MobStateMachine where TAnimator : MobAnimator
+	{
+		Body(go, Enemy);
+		go.AddComponent<StatusHandler>();
+		Child<MobEnemyFinder>(go, "EnemyFinder");
+		TMachine mob = go.AddComponent<TMachine>();
+		mob.sightRange = 15;
+		mob.movementSpeed = 4;
+		mob.actionRange = 2;
+		mob.goldValue = 7;
+		mob.experienceValue = 3;
+		mob.dissolvingRenderer = Child<Renderer>(go, "Dissolving").gameObject;
+		attacks(mob);
+		Wire(mob, 1);
+		Wire(go.AddComponent<TAnimator>());
+		MobHealthHandler h = go.AddComponent<MobHealthHandler>();
+		h.mobHealth = health;
+		Wire(h);
+	}
+
 	protected static GameObject ZombiePrefab()
 	{
-		return Prefab("Zombie", go => {
-			Body(go, Enemy);
-			go.AddComponent<StatusHandler>();
-			Child<MobEnemyFinder>(go, "EnemyFinder");
-			MobZombieStateMachine zombie = go.AddComponent<MobZombieStateMachine>();
+		return Prefab("Zombie", go => Mob<MobZombieStateMachine, MobZombieAnimator>(go, 40, zombie => {
 			zombie.sightRange = 60;
-			zombie.movementSpeed = 4;
-			zombie.actionRange = 2;
 			zombie.goldValue = 10;
 			zombie.experienceValue = 5;
 			zombie.placeholderDamageFront = Part(go, "DamageFront", new Vector3(0, 0, 1.5f));
@@ -262,13 +278,7 @@ public abstract class LevelTest : GameTest
 			zombie.attackHeavyDamage = 20;
 			zombie.attackHeavyRadius = 1.5f;
 			zombie.attackHeavyCooldown = 3;
-			zombie.dissolvingRenderer = Child<Renderer>(go, "Dissolving").gameObject;
-			Wire(zombie, 1);
-			Wire(go.AddComponent<MobZombieAnimator>());
-			MobHealthHandler health = go.AddComponent<MobHealthHandler>();
-			health.mobHealth = 40;
-			Wire(health);
-		});
+		}));
 	}
 
 	// The hero that the starter spawned.

@@ -42,28 +42,6 @@ public abstract class MobScene : LevelTest
 		return mob.GetComponent<MobStateMachine>();
 	}
 
-	// The parts every mob has besides its attacks: body, finder, status, health, animator.
-	static void Mob<TMachine, TAnimator>(GameObject go, float health, System.Action<TMachine> attacks)
-		where TMachine : MobStateMachine where TAnimator : MobAnimator
-	{
-		Body(go, Enemy);
-		go.AddComponent<StatusHandler>();
-		Child<MobEnemyFinder>(go, "EnemyFinder");
-		TMachine mob = go.AddComponent<TMachine>();
-		mob.sightRange = 15;
-		mob.movementSpeed = 4;
-		mob.actionRange = 2;
-		mob.goldValue = 7;
-		mob.experienceValue = 3;
-		mob.dissolvingRenderer = Child<Renderer>(go, "Dissolving").gameObject;
-		attacks(mob);
-		Wire(mob, 1);
-		Wire(go.AddComponent<TAnimator>());
-		MobHealthHandler h = go.AddComponent<MobHealthHandler>();
-		h.mobHealth = health;
-		Wire(h);
-	}
-
 	static GameObject Volume(string name)
 	{
 		return Prefab(name, p => { p.layer = Enemy; p.AddComponent<DamageDealer>(); });

@@ -55,7 +55,7 @@ namespace UnityEngine
 				if (enabledFlag == value) return;
 				enabledFlag = value;
 				if (awoken && owner.activeInHierarchy && this is MonoBehaviour)
-					PlayerLoop.Invoke((MonoBehaviour)this, value ? "OnEnable" : "OnDisable", null, false);
+					PlayerLoop.Invoke((MonoBehaviour)this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
 	}

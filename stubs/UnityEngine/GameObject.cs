@@ -139,7 +139,7 @@ namespace UnityEngine
 			bool received = false;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour && !c.destroyed && activeInHierarchy)
-					received |= PlayerLoop.Invoke((MonoBehaviour)c, methodName, value, true);
+					received |= PlayerLoop.Invoke((MonoBehaviour)c, methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}

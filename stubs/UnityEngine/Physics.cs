@@ -326,7 +326,7 @@ namespace UnityEngine
 			if (body != null && !targets.Contains(body.gameObject)) targets.Add(body.gameObject);
 			foreach (GameObject go in targets)
 				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-					if (!mb.destroyed && mb.enabled && go.activeInHierarchy) PlayerLoop.Invoke(mb, message, arg, false);
+					if (!mb.destroyed && mb.enabled && go.activeInHierarchy) PlayerLoop.Invoke(mb, message, arg);
 		}
 
 		internal static void Step(float dt)

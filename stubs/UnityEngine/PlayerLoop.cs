@@ -96,7 +96,7 @@ namespace UnityEngine
 		}
 
 		// Sends a Unity message; a method that returns IEnumerator runs as a coroutine.
-		internal static bool Invoke(MonoBehaviour target, string name, object arg, bool message)
+		internal static bool Invoke(MonoBehaviour target, string name, object arg)
 		{
 			MethodInfo m = Find(target.GetType(), name, arg != null);
 			if (m == null) return false;
@@ -111,8 +111,8 @@ namespace UnityEngine
 			c.awoken = true;
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
-			Invoke(mb, "Awake", null, false);
-			if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Invoke(mb, "OnEnable", null, false);
+			Invoke(mb, "Awake", null);
+			if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Invoke(mb, "OnEnable", null);
 		}
 
 		internal static void ChangeActivation(GameObject go, bool active)
@@ -123,9 +123,9 @@ namespace UnityEngine
 				if (active && !go.activeInHierarchy) return;
 				if (active) {
 					if (!c.awoken) Awaken(c);
-					else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Invoke((MonoBehaviour)c, "OnEnable", null, false);
+					else if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Invoke((MonoBehaviour)c, "OnEnable", null);
 				} else if (c is MonoBehaviour && c.awoken) {
-					if (((MonoBehaviour)c).enabled) Invoke((MonoBehaviour)c, "OnDisable", null, false);
+					if (((MonoBehaviour)c).enabled) Invoke((MonoBehaviour)c, "OnDisable", null);
 					StopCoroutines((MonoBehaviour)c, null);
 				}
 			}
@@ -226,9 +226,9 @@ namespace UnityEngine
 		{
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null && mb.awoken) {
-				if (active && mb.enabled) Invoke(mb, "OnDisable", null, false);
+				if (active && mb.enabled) Invoke(mb, "OnDisable", null);
 				StopCoroutines(mb, null);
-				Invoke(mb, "OnDestroy", null, false);
+				Invoke(mb, "OnDestroy", null);
 			}
 			c.destroyed = true;
 			Track(c, false);
@@ -245,7 +245,7 @@ namespace UnityEngine
 						if (mb.started) continue;
 						mb.started = true;
 					} else if (!mb.started || Find(mb.GetType(), message, false) == null) continue;
-					Invoke(mb, message, null, false);
+					Invoke(mb, message, null);
 				}
 			}
 		}
