@@ -142,7 +142,7 @@ public class BossDragonStateMachine : BossStateMachine {
 
 		// Flight and the ranged flamethrower only start while idle on the ground; flying keeps
 		// both from retriggering mid-air.
-		if(!characterBusy && !flying){
+		if(readyToStart && !dead && !characterBusy && !flying){
 			if(readyToFly){
 				StartFlight();
 			}

@@ -55,7 +55,7 @@ public class BossStateMachine : MonoBehaviour {
 	public GameObject			dissolvingRenderer;
 	public UISprite[]			shadowSprite;
 	private Material			dissolvingMaterial;
-	private bool				readyToStart;
+	protected bool				readyToStart;
 	private float				dissolvingPercent;
 	private int					originalLayer;
 	public float				sightRange = 900;

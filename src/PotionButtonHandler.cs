@@ -53,6 +53,7 @@ public class PotionButtonHandler : MonoBehaviour
 					PlayerPrefs.SetInt("availablePotions", PlayerStats.availablePotions);
 					
 					InputController.UsePotion();
+					StartCoroutine(RunCooldown());
 				}
 			}
 		}

@@ -59,6 +59,8 @@ public class BossTests : BossTest
 		// fights on.
 		RunUntil(() => boss.layer == 0, 4);
 		Assert.Equal(0, boss.layer);
+		// Its next flight falls due while it breathes fire after landing, when it is killed.
+		dragon.timeBetweenFlights = 2.2f;
 		RunUntil(() => GlobalProgress.monstersAlive == 2, 5);
 		Assert.True(boss.transform.position.y >= 1.5f);
 		health = HeroesHealth();
@@ -67,10 +69,13 @@ public class BossTests : BossTest
 		Assert.Equal(BossLayer, boss.layer);
 		Assert.Equal(1, boss.transform.position.y, 3);
 		int attacks = MeleeAndFire(dragon);
-		Run(3f);
+		Run(2.7f);
 		Assert.True(MeleeAndFire(dragon) > attacks);
 
+		// Once dead it starts nothing: no flight and no attack.
+		attacks = MeleeAndFire(dragon) + Played(dragon.ClipDragonRoarAS);
 		KillBossAndWin(() => GlobalStats.bossDragonKills, () => GlobalStats.bossDragonKillsLyle);
+		Assert.Equal(attacks, MeleeAndFire(dragon) + Played(dragon.ClipDragonRoarAS));
 	}
 
 	[Fact]

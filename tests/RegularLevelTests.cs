@@ -98,15 +98,15 @@ public class RegularLevelTests : MobScene
 	[Fact]
 	public void PotionHealsEveryWoundedMemberAndOnlyWhenItCan()
 	{
-		PlayerPrefs.SetInt("availablePotions", 1);
+		PlayerPrefs.SetInt("availablePotions", 2);
 		LoadLevel(0, 0);
 		Run(0.1f);
-		Assert.Equal("1", hud.potionCounter.text);
+		Assert.Equal("2", hud.potionCounter.text);
 		List<HealthHandler> party = PlayerStats.activeHealthHandlers;
 		Assert.Equal(3, party.Count);
 		// Nobody is wounded.
 		potionButton.SendMessage("OnPress", true);
-		Assert.Equal(1, PlayerStats.availablePotions);
+		Assert.Equal(2, PlayerStats.availablePotions);
 
 		party[0].TakeDamage(50);
 		party[2].TakeDamage(50);
@@ -118,13 +118,24 @@ public class RegularLevelTests : MobScene
 		potionButton.SendMessage("OnPress", true);
 		foreach (HealthHandler member in party)
 			Assert.Equal(member.MaxHealth, member.Health);
+		Assert.Equal(1, PlayerStats.availablePotions);
+		Assert.Equal(1, PlayerPrefs.GetInt("availablePotions", -1));
+
+		// A second press within the potion's cooldown uses nothing; one after it does.
+		party[1].TakeDamage(50);
+		Run(0.9f);
+		potionButton.SendMessage("OnPress", true);
+		Assert.True(party[1].Health < party[1].MaxHealth);
+		Run(0.2f);
+		potionButton.SendMessage("OnPress", true);
+		Assert.Equal(party[1].MaxHealth, party[1].Health);
 		Assert.Equal(0, PlayerStats.availablePotions);
-		Assert.Equal(0, PlayerPrefs.GetInt("availablePotions", -1));
 		Assert.Equal("0", hud.potionCounter.text);
 		Assert.Equal(Color.red, hud.potionCounter.color);
 
 		// None left.
 		party[1].TakeDamage(50);
+		Run(1.1f);
 		potionButton.SendMessage("OnPress", true);
 		Assert.True(party[1].Health < party[1].MaxHealth);
 	}

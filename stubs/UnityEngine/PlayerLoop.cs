@@ -83,7 +83,8 @@ namespace UnityEngine
 			try {
 				return m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				// As the engine does: the exception goes to the console and the frame goes on.
+				Debug.LogError(e.InnerException);
 				return null;
 			}
 		}
@@ -163,9 +164,11 @@ namespace UnityEngine
 			bool more;
 			try {
 				more = c.routine.MoveNext();
-			} catch {
+			} catch (Exception e) {
+				// Only the coroutine that threw ends.
 				c.done = true;
-				throw;
+				Debug.LogError(e);
+				return;
 			}
 			if (!more) { c.done = true; return; }
 			object y = c.routine.Current;
