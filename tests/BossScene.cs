@@ -128,7 +128,7 @@ public abstract class BossTest : LevelTest
 	// A projectile's body: a small ball moved by its rigidbody.
 	protected static T Missile<T>(GameObject p) where T : MissileProjectileTemplate
 	{
-		p.layer = BossLayer;
+		p.layer = EnemyShots;
 		p.AddComponent<Rigidbody>();
 		p.AddComponent<SphereCollider>().radius = 0.3f;
 		return p.AddComponent<T>();

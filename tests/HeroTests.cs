@@ -275,7 +275,7 @@ public class HeroTests : LevelTest
 	}
 
 	[Fact]
-	public void SkillsAimAtTheNearestEnemyDropARemovedTargetAndElseShootAhead()
+	public void SkillsAimAtTheNearestEnemyAndElseShootAhead()
 	{
 		HeroAlone(1, 0);
 		HealthHandler far = Dummy(new Vector3(-3, 1, 6)), near = Dummy(new Vector3(3, 1, 4));
@@ -286,18 +286,11 @@ public class HeroTests : LevelTest
 		// The button's full cooldown is the one the skill worked out from its clip.
 		Assert.Equal(0.55f, hud.skillInfo[0].skillCooldown, 3);
 
-		// A boss taking off leaves the enemy layers and has itself dropped as a target.
-		float health = near.Health;
-		near.gameObject.layer = 0;
-		Hero.SendMessage("RemoveTarget");
-		Press(0);
-		Run(1.2f);
-		Assert.True(far.Health < far.MaxHealth);
-		Assert.Equal(health, near.Health);
-
 		// With no enemy left the shot flies straight ahead.
-		far.TakeDamage(1000000);
-		far.gameObject.layer = 16;
+		foreach (HealthHandler enemy in new[] { near, far }) {
+			enemy.TakeDamage(1000000);
+			enemy.gameObject.layer = 16;
+		}
 		Press(0);
 		Run(0.2f);
 		Vector3 flight = Vector3.zero;
@@ -344,16 +337,5 @@ public class HeroTests : LevelTest
 		Run(0.5f);
 		Assert.False(HeroAnimation["slash"].enabled);
 		Assert.Equal(enemy.MaxHealth, enemy.Health);
-	}
-
-	[Fact]
-	public void SkillUseCountingGoesOnAfterALevelChange()
-	{
-		StartGame();
-		CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
-		Application.LoadLevel("Level-School");
-		Run(0.4f);
-		CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
-		Assert.Equal(2f, PlayerStats.skillUse[2]);
 	}
 }

@@ -14,6 +14,8 @@ public abstract class LevelTest : GameTest
 	protected GameObject potionButton, padLimit;
 
 	protected const int Ground = 9, Players = 10, Enemy = 11;
+	// The layer of enemies' flying attacks, which the project keeps from meeting each other.
+	protected const int EnemyShots = 12;
 
 	// Starts the game with the hero saved as chosen, then loads the level scene.
 	protected void LoadLevel(int hero, int minEnemies = 2, string levelName = "Level-School")
@@ -35,6 +37,7 @@ public abstract class LevelTest : GameTest
 	// What every level scene holds besides its starter.
 	protected void BuildScene()
 	{
+		Physics.IgnoreLayerCollision(EnemyShots, EnemyShots);
 		Build("Main Camera", go => {
 			go.tag = "MainCamera";
 			go.AddComponent<Camera>();

@@ -6,12 +6,8 @@ using Xunit;
 // Prefab builders for the six mob types besides the fixture's zombie.
 public abstract class MobScene : LevelTest
 {
-	// The layer of mobs' flying attacks, which the project keeps from meeting each other.
-	const int EnemyShots = 12;
-
 	protected void LoadMobScene()
 	{
-		Physics.IgnoreLayerCollision(EnemyShots, EnemyShots);
 		Random.seed = 6;
 		PlayerPrefs.SetInt("teste8", 1);
 		StartGame();

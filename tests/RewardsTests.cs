@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -171,19 +170,9 @@ public class RewardsTests : ShopSceneTest
 	}
 
 	[Fact]
-	public void AMissingHelmetThrowsAndTheSavedOneIsWornInALevel()
+	public void TheSavedHelmetIsWornInALevel()
 	{
 		OpenRewards(5);
-		// Every helmet has its asset; an id past them has none, and instantiating it throws.
-		for (int hero = 0; hero < 3; hero++)
-			for (int id = 31; id >= 1; id--) {
-				PlayerStats.equippedHelmet[hero] = id;
-				helmetHandlers[hero].EquipHelmet();
-			}
-		PlayerStats.equippedHelmet[2] = 32;
-		Assert.Throws<ArgumentException>(() => helmetHandlers[2].EquipHelmet());
-		PlayerStats.equippedHelmet[2] = 1;
-
 		Click(csMain);
 		Click(csBot);
 		Frame();

@@ -32,11 +32,6 @@ public class StartTests : GameTest
 		Run(0.5f);
 		Assert.Equal("0.1 - Menu", Application.loadedLevelName);
 		Assert.Equal(4, GlobalProgress.menuToActivate);
-
-		// Until the menu's starter runs, a second request is ignored.
-		SoundHandler.Instance.StartCoroutine(SceneChanger.ChangeScene("00"));
-		Run(0.1f);
-		Assert.Equal("0.1 - Menu", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -9,7 +9,7 @@ public abstract class UITweener : MonoBehaviour
 	public enum Method { Linear, EaseIn, EaseOut, EaseInOut }
 
 	// PingPongOnce is the game's own: there and back once, then finished.
-	public enum Style { Once, Loop, PingPong, PingPongOnce }
+	public enum Style { Once, PingPong, PingPongOnce }
 
 	public delegate void OnFinished(UITweener tween);
 
@@ -46,9 +46,7 @@ public abstract class UITweener : MonoBehaviour
 	{
 		factor += direction * Time.unscaledDeltaTime / Math.Max(duration, 1e-5f);
 		bool finished = false;
-		if (style == Style.Loop) {
-			if (factor > 1f) factor -= (float)Math.Floor(factor);
-		} else if (style == Style.Once) {
+		if (style == Style.Once) {
 			if (factor >= 1f) { factor = 1f; finished = true; }
 		} else if (factor > 1f) {
 			factor = 2f - factor;

@@ -1,4 +1,4 @@
-// Stand-in for Unity 4's Time, Application, Input, Screen, Debug and Handheld: plain values that
+// Stand-in for Unity 4's Time, Application, Input, Screen and Debug: plain values that
 // the player loop, the host and the tests set.
 using System.Collections.Generic;
 
@@ -9,14 +9,13 @@ namespace UnityEngine
 		public static float deltaTime;
 		public static float unscaledDeltaTime;
 		public static float time;
-		public static float realtimeSinceStartup;
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
 
 		internal static void Reset()
 		{
-			deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0;
+			deltaTime = unscaledDeltaTime = time = 0;
 			timeScale = 1f;
 			frameCount = 0;
 		}

@@ -17,7 +17,6 @@ namespace UnityEngine
 		public float length = PlaceholderLength;
 		public float speed = 1f;
 		public float time;
-		public float weight;
 		public int layer;
 		public bool enabled;
 		public WrapMode wrapMode = WrapMode.Default;
@@ -70,7 +69,6 @@ namespace UnityEngine
 			foreach (AnimationState s in states.Values)
 				if (s != state && (mode == PlayMode.StopAll || s.layer == state.layer)) Stop(s);
 			state.enabled = true;
-			state.weight = 1f;
 			state.time = 0;
 			return true;
 		}
@@ -95,7 +93,6 @@ namespace UnityEngine
 			AnimationState state = this[name];
 			if (!state.enabled) state.time = 0;
 			state.enabled = targetWeight > 0;
-			state.weight = targetWeight;
 		}
 
 		public void Stop() { foreach (AnimationState s in states.Values) Stop(s); }
@@ -134,7 +131,7 @@ namespace UnityEngine
 		public float time;
 		bool playing;
 
-		// The number of times Play was called, for a host that reports what sounded.
+		// The number of times Play was called: what has sounded.
 		public int timesPlayed;
 
 		// Sounds play in real time, whatever the time scale.

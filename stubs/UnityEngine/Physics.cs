@@ -275,8 +275,6 @@ namespace UnityEngine
 
 		static bool InMask(Collider c, int mask) { return (mask & (1 << c.gameObject.layer)) != 0; }
 
-		public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, -1); }
-
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
 		{
 			List<Collider> found = new List<Collider>();

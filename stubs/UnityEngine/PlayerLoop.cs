@@ -260,7 +260,6 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = dt;
-			Time.realtimeSinceStartup += dt;
 			CallAll("Start");
 			float scaled = dt * Time.timeScale;
 			Time.time += scaled;
