@@ -15,12 +15,7 @@ public abstract class BossTest : LevelTest
 	// The boss stands at distance in front of the hero, facing the heroes.
 	protected void LoadBossLevel(int hero, string levelName, float distance, Action<GameObject> buildBoss)
 	{
-		PlayerPrefs.SetInt("teste8", 1);
-		PlayerPrefs.SetInt("selectedCharacter", hero);
-		StartGame();
-		Application.LoadLevel(levelName);
-		PlayerLoop.Frame(0.01f);
-		BuildScene();
+		LoadScene(hero, levelName);
 		boss = new GameObject("Boss");
 		boss.SetActive(false);
 		boss.transform.position = new Vector3(0, 1, distance);
@@ -124,15 +119,6 @@ public abstract class BossTest : LevelTest
 
 	// An effect that only shows (stomp, landing, explosion).
 	protected static GameObject Effect(string name) { return Prefab(name, p => { }); }
-
-	// A projectile's body: a small ball moved by its rigidbody.
-	protected static T Missile<T>(GameObject p) where T : MissileProjectileTemplate
-	{
-		p.layer = EnemyShots;
-		p.AddComponent<Rigidbody>();
-		p.AddComponent<SphereCollider>().radius = 0.3f;
-		return p.AddComponent<T>();
-	}
 
 	protected static Transform[] Points(GameObject parent, string name, params Vector3[] positions)
 	{

@@ -17,26 +17,22 @@ public abstract class LevelTest : GameTest
 	// The layer of enemies' flying attacks, which the project keeps from meeting each other.
 	protected const int EnemyShots = 12;
 
-	// Starts the game with the hero saved as chosen, then loads the level scene.
+	// Loads the level scene with its regular starter, which spawns the party and the waves.
 	protected void LoadLevel(int hero, int minEnemies = 2, string levelName = "Level-School")
+	{
+		LoadScene(hero, levelName);
+		BuildStarter(minEnemies);
+	}
+
+	// Starts the game with the hero saved as chosen, loads the scene and builds what every level
+	// scene holds besides its starter.
+	protected void LoadScene(int hero, string levelName)
 	{
 		PlayerPrefs.SetInt("teste8", 1);
 		PlayerPrefs.SetInt("selectedCharacter", hero);
 		StartGame();
 		Application.LoadLevel(levelName);
 		PlayerLoop.Frame(0.01f);
-		BuildLevel(minEnemies);
-	}
-
-	protected void BuildLevel(int minEnemies)
-	{
-		BuildScene();
-		BuildStarter(minEnemies);
-	}
-
-	// What every level scene holds besides its starter.
-	protected void BuildScene()
-	{
 		Physics.IgnoreLayerCollision(EnemyShots, EnemyShots);
 		Build("Main Camera", go => {
 			go.tag = "MainCamera";
@@ -65,6 +61,15 @@ public abstract class LevelTest : GameTest
 			LevelEndParts(levelEnd);
 			Wire(levelEnd);
 		});
+	}
+
+	// A projectile's body on the enemy shots' layer: a small ball moved by its rigidbody.
+	protected static T Missile<T>(GameObject p) where T : MissileProjectileTemplate
+	{
+		p.layer = EnemyShots;
+		p.AddComponent<Rigidbody>();
+		p.AddComponent<SphereCollider>().radius = 0.3f;
+		return p.AddComponent<T>();
 	}
 
 	// Parts of the level end screen that a test class gives before the rest are wired plainly.

@@ -9,11 +9,7 @@ public abstract class MobScene : LevelTest
 	protected void LoadMobScene()
 	{
 		Random.seed = 6;
-		PlayerPrefs.SetInt("teste8", 1);
-		StartGame();
-		Application.LoadLevel("Level-School");
-		PlayerLoop.Frame(0.01f);
-		BuildScene();
+		LoadScene(0, "Level-School");
 		Build("Starter", go => go.AddComponent<StarterGame>());
 	}
 
@@ -44,17 +40,6 @@ public abstract class MobScene : LevelTest
 	}
 
 	static GameObject Effect(string name) { return Prefab(name, p => p.AddComponent<ParticleSystem>()); }
-
-	// A pooled flying attack with its trail particles.
-	static GameObject Missile<T>(string name) where T : MissileProjectileTemplate
-	{
-		return Prefab(name, p => {
-			p.layer = EnemyShots;
-			p.AddComponent<Rigidbody>();
-			p.AddComponent<SphereCollider>().radius = 0.2f;
-			Wire(p.AddComponent<T>());
-		});
-	}
 
 	protected static GameObject BearsPrefab()
 	{
@@ -124,7 +109,7 @@ public abstract class MobScene : LevelTest
 			plant.attackRangeDamage = 8;
 			plant.attackRangeSpeed = 10;
 			plant.attackRangeRange = 10;
-			plant.attackRangePrefab = Missile<MobPlantProjectileBehaviour>("PlantSpit");
+			plant.attackRangePrefab = Prefab("PlantSpit", p => Wire(Missile<MobPlantProjectileBehaviour>(p)));
 			plant.attackWhirlwindTicks = 4;
 			plant.attackWhirlwindDamage = 6;
 			plant.attackWhirlwindRadius = 20;
@@ -149,7 +134,7 @@ public abstract class MobScene : LevelTest
 			dragon.attackRangeDamage = 12;
 			dragon.attackRangeSpeed = 10;
 			dragon.attackRangeRange = 10;
-			dragon.attackRangePrefab = Missile<MobBabyDragonFireballBehaviour>("DragonFireball");
+			dragon.attackRangePrefab = Prefab("DragonFireball", p => Wire(Missile<MobBabyDragonFireballBehaviour>(p)));
 		}));
 	}
 
