@@ -442,9 +442,11 @@ public class LFHandler : MonoBehaviour
 		}
 		// Se guarda el oro disponible para luego...
 		tempPlayerGold = PlayerStats.gold;
-		// Se llena de oro por razones técnicas
-		PlayerStats.gold = 88888888f ;
+		// Gold bonus of 10% per player level: 100 gold at level 5 becomes 150. It is added before the
+		// gold is stored; RunLevelFinisher only counts the label up to it.
+		GlobalProgress.goldToReceive = GlobalProgress.goldToReceive * (1 + PlayerStats.playerLevel * 0.1f);
 		// Se le suma todo el total de oro que se ha ganado en el nivel
+		PlayerStats.gold += Mathf.RoundToInt(GlobalProgress.goldToReceive);
 		GlobalStats.MoneyAcquired(Mathf.RoundToInt(GlobalProgress.goldToReceive));
 
 		// Guardar el oro en el player prefs
@@ -500,10 +502,6 @@ public class LFHandler : MonoBehaviour
 		// Empezar la animación del oro
 		goldLoopAS.PlayClip();
 
-		// Gold bonus of 10% per player level: 100 gold at level 5 becomes 150. The animation below
-		// only changes the label.
-		GlobalProgress.goldToReceive = GlobalProgress.goldToReceive * (1 + PlayerStats.playerLevel * 0.1f);
-		
 		float tempGoldToReceive = 0f;
 		float percent = 0f;
 
@@ -670,12 +668,12 @@ public class LFHandler : MonoBehaviour
 			
 			float totalIncrementPercent = 0f;
 			
-			// Strict comparison: experience exactly equal to the requirement does not level up and
-			// leaves the bar full. Each pass consumes one level's requirement, and the index is
-			// the level minus one because levels start at 1.
-			if (PlayerStats.playerExperience > DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1])
+			// Experience that reaches the requirement levels up, as the full bar below shows. Each
+			// pass consumes one level's requirement, and the index is the level minus one because
+			// levels start at 1.
+			if (PlayerStats.playerExperience >= DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1])
 			{
-				while (PlayerStats.playerExperience > DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1])
+				while (PlayerStats.playerExperience >= DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1])
 				{
 					PlayerStats.playerExperience -= DataStore.Instance.levelExpRequirements[PlayerStats.playerLevel - 1];
 					PlayerStats.playerLevel++;

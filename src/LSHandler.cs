@@ -218,8 +218,7 @@ public class LSHandler : MonoBehaviour {
 				//ativa as stars necessarias e desativa as desnecessarias
 				for (int a = 0; a < missions[i].missionStars.Length; a++)
 				{
-					if (a > MissionsHandler.Instance.ActiveMissions[i].missionDifficulty)
-						missions[i].missionStars[a].SetActive(false);
+					missions[i].missionStars[a].SetActive(a <= MissionsHandler.Instance.ActiveMissions[i].missionDifficulty);
 				}
 				
 				if (MissionsHandler.Instance.ActiveMissions[i].missionCompleted)

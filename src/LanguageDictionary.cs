@@ -1180,7 +1180,7 @@ public static class LanguageDictionary {
 			stringValues.Add ("Gold1000", "Gagne 1000 pièces en or");
 			stringValues.Add ("Gold4000", "Gagne 4000 pièces en or");
 
-			stringValues.Add ("tt23", "Prodige de l'alien");
+			stringValues.Add ("tt23", "Prodige de");
 			stringValues.Add ("tb23", "l'Alien");
 			stringValues.Add ("tt27", "Pyromane");
 			stringValues.Add ("tb27", "Asthmatique");
@@ -2413,7 +2413,7 @@ public static class LanguageDictionary {
 			stringValues.Add ("Bountyhunterlyle1", "Kill the Bounty Hunter with Lyle");
 			stringValues.Add ("Bountyhunterwyatt1", "Kill the Bounty Hunter with Wyatt");
 			stringValues.Add ("Medusa1", "أقتل ميدوسا");
-			stringValues.Add ("Medusadante1", "أقتل التنين مع دانتي");
+			stringValues.Add ("Medusadante1", "أقتل ميدوسا مع دانتي");
 			stringValues.Add ("Medusalyle1", "Kill the Medusa with Lyle");
 			stringValues.Add ("Medusawyatt1", "Kill the Medusa with Wyatt");
 
@@ -2604,9 +2604,8 @@ public static class LanguageDictionary {
 	{
 		if (currentLanguage == "ar") {
 			// The font is picked by a case-sensitive substring test on the label's current font
-			// name. A second call on the same label tests the name of the already swapped font, so
-			// the outcome then depends on that asset's name.
-			if (label.font.name.Contains ("Bold")) {
+			// name; a label already given the bold Arabic font keeps it on a second call.
+			if (label.font.name.Contains ("Bold") || label.font.name == "Lubalin") {
 				// Resources.Load returns null when no asset exists at the path, and the label then
 				// ends up with a null font.
 				label.font = (UIFont)Resources.Load ("Fonts/Lubalin", typeof(UIFont));
@@ -2638,7 +2637,7 @@ public static class LanguageDictionary {
 	public static void ConvertNGUIString (UILabel label, string stringToConvert)
 	{
 		if (currentLanguage == "ar") {
-			if (label.font.name.Contains ("Bold")) {
+			if (label.font.name.Contains ("Bold") || label.font.name == "Lubalin") {
 				label.font = (UIFont)Resources.Load ("Fonts/Lubalin", typeof(UIFont));
 			} else {
 				label.font = (UIFont)Resources.Load ("Fonts/SegoeUI", typeof(UIFont));

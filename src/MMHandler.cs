@@ -76,16 +76,16 @@ public class MMHandler : MonoBehaviour {
 		creditsPanel.alpha = 0f;
 		creditsPanel.gameObject.SetActive(false);
 		
+		// Only the multi-language popup is used and the other is destroyed, so langPopup is never
+		// null after Awake.
+		langPopup = multiLangPopup;
+		Destroy(laLangPopup);
+		
 		// On a first launch the language popup opens by itself before anything else.
 		if (!GlobalProgress.alreadyPlayed)
 		{
 			StartCoroutine(LanguageButton());
 		}
-		
-		// Only the multi-language popup is used and the other is destroyed, so langPopup is never
-		// null after Awake.
-		langPopup = multiLangPopup;
-		Destroy(laLangPopup);
 	}
 	
 	void PlayButton()

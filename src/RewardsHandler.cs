@@ -142,6 +142,10 @@ public class RewardsHandler : MonoBehaviour
 			else
 				buttonSprites[i].spriteName = buttonIndexes[i].ToString();
 		}
+		
+		// Rows are rebuilt for the character shown again; the first time, Start builds them.
+		if (myGameObject != null)
+			PopulateRewards();
 	}
 	
 	private void PopulateRewards()

@@ -14,8 +14,7 @@ public static class SaveGame {
 
 		PlayerStats.availablePotions = PlayerPrefs.GetInt("availablePotions", 5);
 
-		// Gold is set to a fixed value on every load and is never read from storage.
-		PlayerStats.gold = 88888888;
+		PlayerStats.gold = PlayerPrefs.GetFloat("gold", 0);
 		PlayerStats.playerLevel = PlayerPrefs.GetInt("playerLevel", 1);
 		PlayerStats.playerExperience = PlayerPrefs.GetFloat("playerExperience", 0);
 

@@ -83,6 +83,7 @@ public class LevelEndTests : LevelTest
 	public void AWonLevelCountsTheWinGoldXpALevelUpAndMissionStarsThenNextOpensLevelSelect()
 	{
 		PlayerPrefs.SetFloat("playerExperience", 90);
+		PlayerPrefs.SetFloat("gold", 500);
 		PlayerPrefs.SetInt("lastSelectedLevel", 2);
 		PlayerPrefs.SetInt("levelSelected", 1);
 		PlayerPrefs.SetInt("lastLevelWon", 1);
@@ -99,14 +100,16 @@ public class LevelEndTests : LevelTest
 		Assert.Equal(1, GlobalStats.levelsWonInARoll);
 		Assert.Equal(1, GlobalStats.levelsPlayedDante);
 		Assert.Equal(1, GlobalStats.schoolLevelWon);
-		Assert.Equal(1000, GlobalStats.moneyAcquired);
-		Assert.Equal(88888888f, PlayerStats.gold);
+		// The saved gold gains the level's gold with the bonus of level 1 (10%).
+		Assert.Equal(1100, GlobalStats.moneyAcquired);
+		Assert.Equal(1600f, PlayerStats.gold);
+		Assert.Equal(1600f, PlayerPrefs.GetFloat("gold", 0));
 
-		// Gold counts up with the bonus of level 1 (10%) for half a second (its last frame passes
-		// 1000), then the label shows the stored gold.
+		// The label counts up from 500 for half a second (its last frame passes 1600), then shows
+		// the stored gold.
 		Run(2.4f);
-		Assert.InRange(Highest(levelEnd.goldLabel, 1), 88888888f + 1000, 88888888f + 1100);
-		Assert.Equal(PlayerStats.gold.ToString(), levelEnd.goldLabel.text);
+		Assert.InRange(Highest(levelEnd.goldLabel, 1), 1600, 1700);
+		Assert.Equal("1600", levelEnd.goldLabel.text);
 
 		// 90 + 20 * 1.05 passes level 1's 100: level 2 with 11. The level's gold completed
 		// Gold200 and the win School1: four stars, 4 * 10 * 1.2 = 48 XP more.
@@ -144,6 +147,7 @@ public class LevelEndTests : LevelTest
 		StartGame();
 		Assert.Equal(2, PlayerStats.playerLevel);
 		Assert.Equal(59f, PlayerStats.playerExperience, 3);
+		Assert.Equal(1600f, PlayerStats.gold);
 	}
 
 	[Fact]

@@ -92,6 +92,17 @@ public class LevelSelectTests : GameTest
 		Assert.False(gold.missionCompleted.enableEmission);
 		Assert.Equal("Helmets1", ls.missions[2].missionIcon.spriteName);
 		Assert.Equal("0/1", ls.missions[2].missionProgression.text);
+
+		// Back after a level that completed all three: the harder Weapons1 lights its third star.
+		for (int i = 0; i < 3; i++) {
+			MissionsHandler.Instance.CompleteMission(i);
+			MissionsHandler.Instance.RemoveActiveMission(MissionsHandler.Instance.missionsList[i].missionId, 1);
+		}
+		ls.gameObject.SetActive(false);
+		ls.gameObject.SetActive(true);
+		Assert.Equal("Weapons1", ls.missions[2].missionIcon.spriteName);
+		Assert.True(ls.missions[2].missionStars[2].activeSelf);
+		Assert.False(ls.missions[2].missionStars[3].activeSelf);
 	}
 
 	[Fact]

@@ -151,13 +151,15 @@ public class RewardsTests : ShopSceneTest
 		Assert.Equal("01(Clone)", Worn(heads[1]));
 		Assert.Equal(1, GlobalStats.hatsEquipped);
 
-		// A request left open when the screen closes is dropped.
+		// A request left open when the screen closes is dropped; reopened, the screen shows Dante's
+		// helmets again.
 		Equip(4);
 		rewards.gameObject.SetActive(false);
 		rewards.gameObject.SetActive(true);
 		Click(confirm);
 		Run(0.6f);
 		Assert.Equal(new[] { 4, 1, 1 }, PlayerStats.equippedHelmet);
+		Assert.Equal("Unequip", Row(4).buttonLabel.text);
 	}
 
 	[Fact]

@@ -209,6 +209,7 @@ public class ShopTests : ShopSceneTest
 		StartGame();
 		Assert.True(DataStore.Instance.weaponsList[0].weaponList[2].bought);
 		Assert.False(DataStore.Instance.weaponsList[0].weaponList[1].bought);
+		Assert.Equal(500f, PlayerStats.gold);
 	}
 
 	[Fact]
@@ -239,6 +240,8 @@ public class ShopTests : ShopSceneTest
 		Assert.Equal("dw01(Clone)", Worn(hands[0]));
 		Assert.Equal("550", shop.healthLabel.text);
 		Assert.Equal("110", shop.damageLabel.text);
+		PlayerStats.gold = 5000;
+		ClickAndFrame(weaponsTab);
 		ClickAndFrame(Row(2).buyButton);
 
 		ClickAndFrame(Row(2).equipButton);
@@ -259,6 +262,7 @@ public class ShopTests : ShopSceneTest
 	public void TheSwitcherShowsAnotherHerosWeaponsAndStats()
 	{
 		OpenShop();
+		PlayerStats.gold = 20000;
 		ClickAndFrame(csMain);
 		ClickAndFrame(csTop);
 		Assert.Equal(1, ShopCameraHandler.Instance.index);
