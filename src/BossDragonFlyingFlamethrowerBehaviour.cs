@@ -31,8 +31,8 @@ public class BossDragonFlyingFlamethrowerBehaviour : MonoBehaviour {
 
 	private IEnumerator RunCooldown(float waitTime){
 		// Lets the rest of this physics step's OnTriggerStay calls run before locking, so several
-		// characters can be hit together.
-		yield return new WaitForEndOfFrame();
+		// characters can be hit together, but no later step of the same frame.
+		yield return new WaitForFixedUpdate();
 		onCooldown = true;
 		yield return new WaitForSeconds(waitTime);
 		onCooldown = false;

@@ -186,6 +186,35 @@ public class BossTests : BossTest
 		Assert.True(health.Health < flying);
 	}
 
+	// Frames are longer than the physics step, so most hold two steps of the flame over a hero.
+	[Fact]
+	public void FlyingFlameBurnsAHeroAtMostOnceInAFrame()
+	{
+		LoadBossLevel(2, "b11", 6, go => {
+			BuildDragon(go);
+			BossDragonStateMachine dragon = go.GetComponent<BossDragonStateMachine>();
+			dragon.timeBetweenFlights = 0.5f;
+			// A slow pass over the heroes; the minion comes from far off.
+			dragon.flyingFlamethrowerSpeed = 0.05f;
+			dragon.spawnPoints[0].localPosition = new Vector3(0, 1, 60);
+		});
+		FadeInBoss();
+		RunUntil(() => boss.layer == 0, 20);
+		float burns = 0, most = 0;
+		while (boss.layer == 0) {
+			float[] before = PlayerStats.activeHealthHandlers.ConvertAll(h => h.Health).ToArray();
+			RunUntil(() => false, 1f / 30f);
+			for (int i = 0; i < before.Length; i++) {
+				float burn = before[i] - PlayerStats.activeHealthHandlers[i].Health;
+				burns += burn;
+				most = Mathf.Max(most, burn);
+			}
+		}
+		// One burn is the flame's damage at level 1, give or take a tenth.
+		Assert.True(burns > 0);
+		Assert.InRange(most, 10.8f, 13.2f);
+	}
+
 	[Fact]
 	public void SummoningMedusaTakesATenthOfTheDamageUntilHerMinionsAreGone()
 	{

@@ -64,6 +64,8 @@ namespace UnityEngine
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
+
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
@@ -73,6 +75,7 @@ namespace UnityEngine
 		internal int resumeFrame;
 		internal float resumeTime;
 		internal bool endOfFrame;
+		internal bool fixedUpdate;
 		internal Coroutine waitFor;
 	}
 

@@ -159,6 +159,7 @@ namespace UnityEngine
 		{
 			c.waitFor = null;
 			c.endOfFrame = false;
+			c.fixedUpdate = false;
 			c.resumeFrame = Time.frameCount + 1;
 			c.resumeTime = 0;
 			bool more;
@@ -174,25 +175,28 @@ namespace UnityEngine
 			object y = c.routine.Current;
 			if (y is WaitForSeconds) c.resumeTime = Time.time + ((WaitForSeconds)y).seconds;
 			else if (y is WaitForEndOfFrame) { c.endOfFrame = true; c.resumeFrame = Time.frameCount; }
+			else if (y is WaitForFixedUpdate) c.fixedUpdate = true;
 			else if (y is Coroutine) c.waitFor = (Coroutine)y;
 		}
 
-		static bool Ready(Coroutine c, bool endOfFrame)
+		// A WaitForFixedUpdate resumes only after a physics step, and nothing else does then.
+		static bool Ready(Coroutine c, bool endOfFrame, bool fixedStep)
 		{
 			if (c.done || c.owner == null || !c.owner.gameObject.activeInHierarchy) return false;
-			if (c.waitFor != null) return c.waitFor.done;
+			if (c.waitFor != null) return !fixedStep && c.waitFor.done;
+			if (c.fixedUpdate || fixedStep) return c.fixedUpdate && fixedStep;
 			if (c.endOfFrame != endOfFrame) return false;
 			return Time.frameCount >= c.resumeFrame && Time.time >= c.resumeTime;
 		}
 
-		static void RunCoroutines(bool endOfFrame)
+		static void RunCoroutines(bool endOfFrame, bool fixedStep = false)
 		{
 			HashSet<Coroutine> stepped = new HashSet<Coroutine>();
 			bool progress = true;
 			while (progress) {
 				progress = false;
 				foreach (Coroutine c in coroutines.ToArray())
-					if (!stepped.Contains(c) && Ready(c, endOfFrame)) {
+					if (!stepped.Contains(c) && Ready(c, endOfFrame, fixedStep)) {
 						stepped.Add(c);
 						progress = true;
 						Step(c);
@@ -253,9 +257,9 @@ namespace UnityEngine
 			}
 		}
 
-		// Runs one frame of dt seconds (scaled by Time.timeScale): Start, FixedUpdate and physics
-		// steps, Update, coroutines, engine state, LateUpdate, end-of-frame coroutines, destroys,
-		// and a requested level load.
+		// Runs one frame of dt seconds (scaled by Time.timeScale): Start, FixedUpdate, physics
+		// steps each followed by its WaitForFixedUpdate coroutines, Update, coroutines, engine
+		// state, LateUpdate, end-of-frame coroutines, destroys, and a requested level load.
 		public static void Frame(float dt)
 		{
 			Time.frameCount++;
@@ -269,6 +273,7 @@ namespace UnityEngine
 				Time.deltaTime = Time.fixedDeltaTime;
 				CallAll("FixedUpdate");
 				Physics.Step(Time.fixedDeltaTime);
+				RunCoroutines(false, true);
 			}
 			Time.deltaTime = scaled;
 			CallAll("Update");
