@@ -196,11 +196,11 @@ public class BossDragonStateMachine : BossStateMachine {
 				myTransform.position = Vector3.Lerp(myTransform.position, targetPos, 0.006f);
 			yield return new WaitForEndOfFrame();
 		}
-		// After the last summon the sweep runs ten times faster instead, and this multiplier
-		// stacks on every later flight.
+		// After the last summon the sweep runs ten times faster instead; timesSpawned then drops
+		// below zero, so the speed-up is applied once.
 		if(timesSpawned > 0)
 			StartCoroutine(SpawnMinions());
-		else
+		else if(timesSpawned-- == 0)
 			flyingFlamethrowerSpeed *= 10;
 
 		StartCoroutine(LaunchFlamethrower());
@@ -468,7 +468,8 @@ public class BossDragonStateMachine : BossStateMachine {
 	//Spawn Damage Area Init
 	public GameObject						minionPrefab;
 	/// <summary>
-	/// Number of summon waves left; each wave spawns one minion per spawn point.
+	/// Number of summon waves left; each wave spawns one minion per spawn point. -1 once the
+	/// flight after the last wave has sped up the sweep.
 	/// </summary>
 	private int								timesSpawned						= 6;
 	public Transform						spawnHolder;

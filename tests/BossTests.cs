@@ -186,6 +186,27 @@ public class BossTests : BossTest
 		Assert.True(health.Health < flying);
 	}
 
+	[Fact]
+	public void DragonLandsFromEveryFlightAfterItsSixSummons()
+	{
+		LoadBossLevel(2, "b11", 6, go => {
+			BuildDragon(go);
+			BossDragonStateMachine dragon = go.GetComponent<BossDragonStateMachine>();
+			dragon.timeBetweenFlights = 0.5f;
+			dragon.flightHeight = 1.1f;
+			dragon.spawnPoints[0].localPosition = new Vector3(0, 1, 60);
+		});
+		FadeInBoss();
+		// Six flights send a minion each (which stays far off); the two after them sweep the flame
+		// ten times faster.
+		for (int flight = 1; flight <= 8; flight++) {
+			RunUntil(() => boss.layer == 0, 20);
+			RunUntil(() => boss.layer == BossLayer, 5);
+			Assert.True(boss.layer == BossLayer, "flight " + flight);
+		}
+		Assert.Equal(8, Played(boss.GetComponent<BossDragonStateMachine>().ClipFlyingFlamethrowerAS));
+	}
+
 	// Frames are longer than the physics step, so most hold two steps of the flame over a hero.
 	[Fact]
 	public void FlyingFlameBurnsAHeroAtMostOnceInAFrame()
