@@ -12,14 +12,16 @@ public class FloatingCombatText : FloatingCombatGeneric
 	protected override void Awake() {
 		base.Awake ();
 		myGui = GetComponent<GUIText>();
+		// Its own copy of the font's material, which all texts of that font share, so that each
+		// text fades alone.
+		myGui.material = new Material(myGui.material);
 		myColor = myGui.material.color;
 		myMaterial = myGui.material;
 	}
 	
 	protected override void ApplyColor ()
 	{
-		// Writes to the material shared by this GUIText, so alpha changes affect whatever else
-		// uses that material.
+		// Writes to this text's own material, so alpha changes affect no other text.
 		myMaterial.color = myColor;
 	}
 }

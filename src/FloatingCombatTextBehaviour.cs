@@ -12,6 +12,9 @@ public class FloatingCombatTextBehaviour : MonoBehaviour {
 	void Awake () {
 		myTransform = transform;
 		myTransform.position += Vector3.up * 0.1f;
+		// Its own copy of the font's material, which all texts of that font share, so that each
+		// text starts opaque and fades alone.
+		myGUItext.material = new Material(myGUItext.material);
 		myColor = myGUItext.material.color;
 	}
 

@@ -68,7 +68,7 @@ public class RegularLevelTests : MobScene
 	}
 
 	// A plain hit on a mob, a critical one on the hero, and a heal: each number comes from its own
-	// pool, criticals (damage times the modifier) are marked, and they rise and fade out.
+	// pool, criticals (damage times the modifier) are marked, and they rise and fade out, each alone.
 	[Fact]
 	public void EachHitShowsItsNumberFromItsPoolCriticalsMarkedRisingAndFading()
 	{
@@ -91,7 +91,12 @@ public class RegularLevelTests : MobScene
 		Run(0.5f);
 		Assert.Equal(zombie.transform.position.y + 2, number.transform.position.y, 1);
 		Assert.Equal(0.5f, number.material.color.a, 1);
+		// The next number from the same pool leaves this one fading.
+		zombie.TakeDamage(10, true, 0);
+		Assert.Equal(0.5f, number.material.color.a, 1);
 		Run(0.6f);
+		Assert.Single(Numbers());
+		Run(0.5f);
 		Assert.Empty(Numbers());
 	}
 

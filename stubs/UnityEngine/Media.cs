@@ -206,6 +206,18 @@ namespace UnityEngine
 		public Vector2 mainTextureOffset;
 		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
+		public Material() { }
+
+		// A new material with the source's properties.
+		public Material(Material source)
+		{
+			color = source.color;
+			mainTexture = source.mainTexture;
+			mainTextureScale = source.mainTextureScale;
+			mainTextureOffset = source.mainTextureOffset;
+			floats = new Dictionary<string, float>(source.floats);
+		}
+
 		public void SetTextureOffset(string propertyName, Vector2 offset) { mainTextureOffset = offset; }
 
 		public void SetFloat(string propertyName, float value) { floats[propertyName] = value; }
