@@ -149,10 +149,9 @@ public class InputMovementController : MonoBehaviour
 							movementPad.position = Vector3.Lerp (movementPad.position, movementDirection * 0.1f + initialPadPos, 0.1f);
 						}
 					}
-					else if(touch.phase == TouchPhase.Ended)
+					else if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 					{
-						// Only Ended releases the pad; a Canceled touch keeps ownership and the
-						// last direction.
+						// A touch that ends or that the system cancels releases the pad.
 						dragIndex = -1;
 						StopCoroutine("ChangeMovePadScale");
 						StartCoroutine("ChangeMovePadScale", false);

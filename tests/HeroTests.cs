@@ -107,6 +107,18 @@ public class HeroTests : LevelTest
 		Assert.False(mover.Moving);
 		Assert.True(HeroAnimation["idle"].enabled);
 		Assert.True(Hero.rigidbody.velocity.magnitude < speed * 0.3f);
+
+		// A drag that the system cancels (a call, a palm) stops it as well.
+		Touch(TouchPhase.Began, 200, 150);
+		Run(0.1f);
+		Touch(TouchPhase.Moved, 300, 150);
+		Run(0.5f);
+		Assert.True(mover.Moving);
+		Touch(TouchPhase.Canceled, 300, 150);
+		PlayerLoop.Frame(0.03f);
+		Input.touches = new Touch[0];
+		Run(1.5f);
+		Assert.False(mover.Moving);
 	}
 
 	[Theory]
