@@ -101,6 +101,9 @@ public class MineProjectileBehaviour : MonoBehaviour
 	{
 		if(readyToBlow)
 		{
+			// Cleared at once, so other contacts before Destroy runs set off nothing more.
+			readyToBlow = false;
+			
 			if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.WYATT)
 			{
 				CoroutineManager.Instance.StartCoroutine(PlayerStats.WyattSkillUse());

@@ -312,6 +312,19 @@ public class HeroTests : LevelTest
 	}
 
 	[Fact]
+	public void AMineBlastsOnceWhenTwoEnemiesStandOnIt()
+	{
+		HeroAlone(1, 100);
+		HealthHandler[] enemies = { Dummy(new Vector3(-0.6f, 1, 9)), Dummy(new Vector3(0.6f, 1, 9)) };
+		// The last mine of the line lands between them.
+		Press(3);
+		Run(3f);
+		// One blast is the mine's 50 grown by a tenth for level 1, twice that when critical.
+		foreach (HealthHandler enemy in enemies)
+			Assert.InRange(enemy.MaxHealth - enemy.Health, 55, 110);
+	}
+
+	[Fact]
 	public void DantesStrikesCountHisSkillUseAndTheirKills()
 	{
 		HeroAlone(0, 100);
