@@ -74,14 +74,15 @@ public class MobVomitTrollStateMachine : MobStateMachine {
 		attackExplosionPool.Spawn(placeholderFeetPos.position, Quaternion.identity);
 		attackBehaviour[attackPool.index].Position = myTransform.position;
 		attackPool.Spawn(myTransform.position, Quaternion.identity);
+		// Cleared first, since KillingBlow runs inside the TakeDamage call below.
+		shouldFadeOut = false;
 		// Deals five times max health to itself, so even with the lowest 0.9 roll it dies, and
-		// KillingBlow runs inside this call; shouldFadeOut is still true at that moment.
+		// KillingBlow takes the path without the fade-out.
 		GetComponent<MobHealthHandler>().TakeDamage(GetComponent<MobHealthHandler>().MaxHealth * 5, true, 0.1f, 2f);
 		// Indices 0–2 must be assigned in the inspector; hides the body once it has blown up.
 		meshObjects[0].renderer.enabled = false;
 		meshObjects[1].renderer.enabled = false;
 		meshObjects[2].SetActive(false);
-		shouldFadeOut = false;
 	}
 
 	public override void KillingBlow() {

@@ -208,6 +208,10 @@ public class MobTests : MobScene
 		Assert.Equal(9, GlobalProgress.monstersKilled);
 		Assert.Equal(9 * 7f, GlobalProgress.goldToReceive);
 		Assert.Equal(9 * 3f, GlobalProgress.xpToReceive);
+		// The others fade out; the exploded troll's body went with its blast.
+		Run(3.2f);
+		Assert.False(mobs[0].gameObject.activeSelf);
+		Assert.False(mobs[2].dissolvingRenderer.activeSelf);
 	}
 
 	[Fact]
