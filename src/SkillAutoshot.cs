@@ -55,11 +55,12 @@ public class SkillAutoshot : CharacterSkillTemplateAutoTarget {
 			
 			projectiles.Spawn(skillHandler.PlaceholderSpellHandPos,Quaternion.identity);
 		
-			// The two waits add up to the full clip, so the skill lock lasts the whole animation.
-			yield return new WaitForSeconds(myAnimation[animationName].length*0.8f);
+			// The two waits add up to the full clip at its speed, so the skill lock lasts the whole
+			// animation.
+			yield return new WaitForSeconds(myAnimation[animationName].length/myAnimation[animationName].speed*0.8f);
 			
-			myAnimation.Blend(animationName,0,myAnimation[animationName].length*0.2f);
-			yield return new WaitForSeconds(myAnimation[animationName].length*0.2f);
+			myAnimation.Blend(animationName,0,myAnimation[animationName].length/myAnimation[animationName].speed*0.2f);
+			yield return new WaitForSeconds(myAnimation[animationName].length/myAnimation[animationName].speed*0.2f);
 			
 			skillHandler.SkillLocked = false;
 		}

@@ -309,6 +309,12 @@ public class HeroTests : LevelTest
 		foreach (Rigidbody shot in GameObject.Find("Wyatt-Autoshot").GetComponentsInChildren<Rigidbody>())
 			if (shot.velocity != Vector3.zero) flight = shot.velocity.normalized;
 		Assert.True(flight.z > 0.95f);
+
+		// Its lock lasts the clip at its double speed, so it shoots again once the cooldown is over.
+		Run(0.4f);
+		Press(0);
+		Run(0.1f);
+		Assert.True(hud.skillInfo[0].skillCooldownTimer > 0.3f);
 	}
 
 	[Fact]
