@@ -52,10 +52,9 @@ public class MobMageLightningBehaviour : MonoBehaviour
 		// Set initial y Index
 		indexY = lines-1;
 		// Calculate Offset
-		offsetX = textureSheet.width/columns;
-		// Integer division on texel sizes; the offsets later divide back by the size, so only
-		// atlases that split evenly give exact frames.
-		offsetY = textureSheet.height/lines;
+		offsetX = (float)textureSheet.width/columns;
+		// Float division on texel sizes, so atlases that do not split evenly give exact frames too.
+		offsetY = (float)textureSheet.height/lines;
 		// Set scale
 		lineRendererMaterial.mainTextureScale = new Vector2(1f/columns,1f/lines);
 		
@@ -65,9 +64,10 @@ public class MobMageLightningBehaviour : MonoBehaviour
 	
 	private void OnEnable()
 	{
-		// OnEnable also fires before Start on first activation, so a second run can overlap the
-		// one Start begins.
-		StartCoroutine(RunTexture(0f));
+		// OnEnable also fires before Start on first activation: only a later activation restarts
+		// the run here, so it never overlaps the one Start begins.
+		if(lineRendererMaterial != null)
+			StartCoroutine(RunTexture(0f));
 	}
 	
     // Fungsi run Texture buat ngerubah Index dengan immitation delayItem

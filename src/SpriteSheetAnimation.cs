@@ -34,8 +34,8 @@ public class SpriteSheetAnimation : MonoBehaviour {
 		
 		// UV origin is bottom-left, so the top row is the highest index.
 		indexY = lines-1;
-		offsetX = textureSheet.width/columns;
-		offsetY = textureSheet.height/lines;
+		offsetX = (float)textureSheet.width/columns;
+		offsetY = (float)textureSheet.height/lines;
 		
 		// With 4 columns and 2 lines, the scale is (0.25, 0.5) and the offsets are x 0 to 0.75 and
 		// y 0.5 then 0.
@@ -44,7 +44,9 @@ public class SpriteSheetAnimation : MonoBehaviour {
 		StartCoroutine(RunTexture(0));
 	}
 	void OnEnable() {
-		StartCoroutine(RunTexture(0));
+		// Only a later activation restarts the sheet here; the first run is the one Start begins.
+		if(myRenderer != null)
+			StartCoroutine(RunTexture(0));
 	}
 	
 	public IEnumerator RunTexture(float time) {
