@@ -206,8 +206,6 @@ public class BossStateMachine : MonoBehaviour {
 		if (dead)
 			return;
 		
-		GroundChecker();
-		
 		if (!characterBusy) {
 			// Check what is happening...
 			if (targetTransform != null) { // There is an enemy assigned to this character
@@ -255,6 +253,9 @@ public class BossStateMachine : MonoBehaviour {
 			movementDirection = Vector3.zero;
 			moving = false;
 		}
+		
+		// After the chase, so that the zero direction it sets in the air is not overwritten.
+		GroundChecker();
 
 		// Runs even when idle so the rigidbody is actively braked to the desired velocity.
 		MoveCharacter();

@@ -41,11 +41,10 @@ public class MobZombieAnimator : MobAnimator {
 	public IEnumerator PlayAttackHeavy() {
 		StartCoroutine(zombieSM.CharacterInAction(animAttackHeavy.length));
 		myAnimation.Play(animNameAttackHeavy);
-		// The heavy attack's first two waits are timed from the light clip length (24% and 12%),
-		// not the heavy one; the final waits use the heavy length.
-		yield return new WaitForSeconds(animAttackLight.length * 0.24f);
+		// Heavy attack: swoosh at 24%, hit and damage at 36%, fade after 80% of the heavy clip.
+		yield return new WaitForSeconds(animAttackHeavy.length * 0.24f);
 		zombieSM.SwooshHeavyEffectAS.PlayClip();
-		yield return new WaitForSeconds(animAttackLight.length * 0.12f);
+		yield return new WaitForSeconds(animAttackHeavy.length * 0.12f);
 		zombieSM.AttackHitEffectAS.PlayClip();
 		zombieSM.SpawnAttackHeavy();
 		yield return new WaitForSeconds(animAttackHeavy.length * 0.44f);

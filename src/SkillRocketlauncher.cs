@@ -35,11 +35,11 @@ public class SkillRocketlauncher : CharacterSkillTemplateAutoTarget {
 	
 	public override IEnumerator SpellCast(Vector3 position) {
 		if(!onCooldown && !skillHandler.SkillLocked) {
-			// The cooldown and lock checks happen before this frame wait; the lock is taken only
-			// after it.
+			// The lock is taken with the checks, before this frame wait, so no other cast passes
+			// them meanwhile.
+			skillHandler.SkillLocked = true;
 			yield return new WaitForEndOfFrame();
 			
-			skillHandler.SkillLocked = true;
 			StartCoroutine(FinishCooldown(cooldown, true));
 			
 			myAnimation.Play(animationName);
