@@ -68,14 +68,16 @@ public class MobMageStateMachine : MobStateMachine
 	private void Attack()
 	{
 		attackCooldownTimer = attackCooldown;
+		// A channel cut short by a cancel leaves time that this charge must not tick away.
+		attackDurationTimer = 0;
 		attacking = true;
 		StartCoroutine(mageAnimator.PlayAttack());
 	}
 	
 	public void SpawnAttack()
 	{
-		// Set again here because a stagger or range cancel during the charge clears the flag
-		// before this runs.
+		// Set again here because Update, with no channel time yet, clears the flag on the
+		// charge's first frame; a stagger stops the charge before this runs.
 		attacking = true;
 		for(int i=0;i<placeholderLineRenderer.Length;i++)
 		{

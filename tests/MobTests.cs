@@ -215,6 +215,30 @@ public class MobTests : MobScene
 	}
 
 	[Fact]
+	public void MageBeamHurtsOnlyWhileItShows()
+	{
+		LoadMobScene();
+		NPCHealthHandler member = Member(new Vector3(0, 1, 0));
+		MobMageStateMachine mage = (MobMageStateMachine)Spawn(MagePrefab(), new Vector3(0, 1, 5), 180);
+		Renderer beam = mage.placeholderLineRenderer[0].renderer;
+		// The member steps out of the beam's range and back while it burns.
+		Run(3.3f);
+		Assert.True(beam.enabled);
+		member.transform.position = new Vector3(0, 1, -5);
+		Run(0.2f);
+		Assert.False(beam.enabled);
+		member.transform.position = new Vector3(0, 1, 0);
+		// The next charge hurts nothing; the next beam does.
+		float health = member.Health;
+		for (float t = 0; t < 3; t += 1f / 30f) {
+			float before = member.Health;
+			PlayerLoop.Frame(1f / 30f);
+			Assert.True(beam.enabled || member.Health == before, "at " + t);
+		}
+		Assert.True(member.Health < health);
+	}
+
+	[Fact]
 	public void SlowHalvesAMobsPaceUntilItExpiresAndANewSlowRestartsIt()
 	{
 		LoadMobScene();
