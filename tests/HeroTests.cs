@@ -107,6 +107,18 @@ public class HeroTests : LevelTest
 		Assert.False(mover.Moving);
 		Assert.True(HeroAnimation["idle"].enabled);
 		Assert.True(Hero.rigidbody.velocity.magnitude < speed * 0.3f);
+
+		// A drag that the system cancels (a call, a palm) stops it as well.
+		Touch(TouchPhase.Began, 200, 150);
+		Run(0.1f);
+		Touch(TouchPhase.Moved, 300, 150);
+		Run(0.5f);
+		Assert.True(mover.Moving);
+		Touch(TouchPhase.Canceled, 300, 150);
+		PlayerLoop.Frame(0.03f);
+		Input.touches = new Touch[0];
+		Run(1.5f);
+		Assert.False(mover.Moving);
 	}
 
 	[Theory]
@@ -297,6 +309,25 @@ public class HeroTests : LevelTest
 		foreach (Rigidbody shot in GameObject.Find("Wyatt-Autoshot").GetComponentsInChildren<Rigidbody>())
 			if (shot.velocity != Vector3.zero) flight = shot.velocity.normalized;
 		Assert.True(flight.z > 0.95f);
+
+		// Its lock lasts the clip at its double speed, so it shoots again once the cooldown is over.
+		Run(0.4f);
+		Press(0);
+		Run(0.1f);
+		Assert.True(hud.skillInfo[0].skillCooldownTimer > 0.3f);
+	}
+
+	[Fact]
+	public void AMineBlastsOnceWhenTwoEnemiesStandOnIt()
+	{
+		HeroAlone(1, 100);
+		HealthHandler[] enemies = { Dummy(new Vector3(-0.6f, 1, 9)), Dummy(new Vector3(0.6f, 1, 9)) };
+		// The last mine of the line lands between them.
+		Press(3);
+		Run(3f);
+		// One blast is the mine's 50 grown by a tenth for level 1, twice that when critical.
+		foreach (HealthHandler enemy in enemies)
+			Assert.InRange(enemy.MaxHealth - enemy.Health, 55, 110);
 	}
 
 	[Fact]
