@@ -468,8 +468,8 @@ public class BossDragonStateMachine : BossStateMachine {
 	//Spawn Damage Area Init
 	public GameObject						minionPrefab;
 	/// <summary>
-	/// Number of summon waves left; each wave spawns one minion per spawn point. -1 once the
-	/// flight after the last wave has sped up the sweep.
+	/// Number of summon waves left; each wave spawns one minion per spawn point. Below zero
+	/// once the flight after the last wave has sped up the sweep.
 	/// </summary>
 	private int								timesSpawned						= 6;
 	public Transform						spawnHolder;

@@ -188,8 +188,6 @@ public class BossMedusaMinionStateMachine : MonoBehaviour {
 		// three entries.
 		lineRenderer.SetPosition(1, bossSM.spawnParticles[2].transform.position);
 		
-		GroundChecker();
-		
 		if(!characterBusy){		
 			if(targetTransform != null){				
 				if(targetHealthHandler.Health > 0){
@@ -226,6 +224,9 @@ public class BossMedusaMinionStateMachine : MonoBehaviour {
 			movementDirection = Vector3.zero;
 			moving = false;
 		}
+		
+		// After the chase, so that the zero direction it sets in the air is not overwritten.
+		GroundChecker();
 		
 		MoveCharacter();
 	}
