@@ -186,17 +186,23 @@ public class BossTests : BossTest
 		Assert.True(health.Health < flying);
 	}
 
-	[Fact]
-	public void DragonLandsFromEveryFlightAfterItsSixSummons()
+	// A dragon that flies again half a second after each landing; its minions come from far off.
+	void LoadFlyingDragon(Action<BossDragonStateMachine> setup)
 	{
 		LoadBossLevel(2, "b11", 6, go => {
 			BuildDragon(go);
 			BossDragonStateMachine dragon = go.GetComponent<BossDragonStateMachine>();
 			dragon.timeBetweenFlights = 0.5f;
-			dragon.flightHeight = 1.1f;
 			dragon.spawnPoints[0].localPosition = new Vector3(0, 1, 60);
+			setup(dragon);
 		});
 		FadeInBoss();
+	}
+
+	[Fact]
+	public void DragonLandsFromEveryFlightAfterItsSixSummons()
+	{
+		LoadFlyingDragon(dragon => dragon.flightHeight = 1.1f);
 		// Six flights send a minion each (which stays far off); the two after them sweep the flame
 		// ten times faster.
 		for (int flight = 1; flight <= 8; flight++) {
@@ -211,15 +217,8 @@ public class BossTests : BossTest
 	[Fact]
 	public void FlyingFlameBurnsAHeroAtMostOnceInAFrame()
 	{
-		LoadBossLevel(2, "b11", 6, go => {
-			BuildDragon(go);
-			BossDragonStateMachine dragon = go.GetComponent<BossDragonStateMachine>();
-			dragon.timeBetweenFlights = 0.5f;
-			// A slow pass over the heroes; the minion comes from far off.
-			dragon.flyingFlamethrowerSpeed = 0.05f;
-			dragon.spawnPoints[0].localPosition = new Vector3(0, 1, 60);
-		});
-		FadeInBoss();
+		// A slow pass over the heroes.
+		LoadFlyingDragon(dragon => dragon.flyingFlamethrowerSpeed = 0.05f);
 		RunUntil(() => boss.layer == 0, 20);
 		float burns = 0, most = 0;
 		while (boss.layer == 0) {
