@@ -55,12 +55,13 @@ public class SkillAutoshot : CharacterSkillTemplateAutoTarget {
 			
 			projectiles.Spawn(skillHandler.PlaceholderSpellHandPos,Quaternion.identity);
 		
+			float clipTime = myAnimation[animationName].length/myAnimation[animationName].speed;
 			// The two waits add up to the full clip at its speed, so the skill lock lasts the whole
 			// animation.
-			yield return new WaitForSeconds(myAnimation[animationName].length/myAnimation[animationName].speed*0.8f);
+			yield return new WaitForSeconds(clipTime*0.8f);
 			
-			myAnimation.Blend(animationName,0,myAnimation[animationName].length/myAnimation[animationName].speed*0.2f);
-			yield return new WaitForSeconds(myAnimation[animationName].length/myAnimation[animationName].speed*0.2f);
+			myAnimation.Blend(animationName,0,clipTime*0.2f);
+			yield return new WaitForSeconds(clipTime*0.2f);
 			
 			skillHandler.SkillLocked = false;
 		}

@@ -57,12 +57,14 @@ public class SkillFrostbolt : CharacterSkillTemplateAutoTarget
             {
                 skillHandler.SkillLocked = true;
                 
-                particleController.ActivateParticle(myAnimation[animationName].length / myAnimation[animationName].speed, 1);
+                // The clip's play time at its speed.
+                float clipTime = myAnimation[animationName].length / myAnimation[animationName].speed;
+                particleController.ActivateParticle(clipTime, 1);
                 StartCoroutine(FinishCooldown(cooldown, true));
                 
                 myAnimation.Play(animationName);
                 AudioSourceExtension.PlayClip(swooshSources);
-                yield return new WaitForSeconds(myAnimation[animationName].length / myAnimation[animationName].speed * 0.1f);
+                yield return new WaitForSeconds(clipTime * 0.1f);
                 AudioSourceExtension.PlayClip(audioSources);
                 Vector3 tempDir = position - skillHandler.PlaceholderSpellHandPos;
 				// Flattened so the bolt travels horizontally.
@@ -71,10 +73,10 @@ public class SkillFrostbolt : CharacterSkillTemplateAutoTarget
                 frostboltBehaviour[frostbolts.index].direction = tempDir.normalized;
                 frostbolts.Spawn(skillHandler.PlaceholderSpellHandPos, Quaternion.identity);
 
-                yield return new WaitForSeconds(myAnimation[animationName].length / myAnimation[animationName].speed * 0.6f);
+                yield return new WaitForSeconds(clipTime * 0.6f);
 
-                myAnimation.Blend(animationName, 0, myAnimation[animationName].length / myAnimation[animationName].speed * 0.2f);
-                yield return new WaitForSeconds(myAnimation[animationName].length / myAnimation[animationName].speed * 0.2f);
+                myAnimation.Blend(animationName, 0, clipTime * 0.2f);
+                yield return new WaitForSeconds(clipTime * 0.2f);
                 skillHandler.SkillLocked = false;
             }
         }

@@ -60,11 +60,12 @@ public class SkillMultishot : CharacterSkillTemplateAutoTarget {
 				}
 			}
 			
+			float clipTime = myAnimation[animationName].length/myAnimation[animationName].speed;
 			// Together, 0.9 and 0.1 cover the whole clip at its speed before the lock is released.
-			yield return new WaitForSeconds(myAnimation[animationName].length/myAnimation[animationName].speed*0.9f);
+			yield return new WaitForSeconds(clipTime*0.9f);
 			
-			myAnimation.Blend(animationName,0,myAnimation[animationName].length/myAnimation[animationName].speed*0.1f);
-			yield return new WaitForSeconds(myAnimation[animationName].length/myAnimation[animationName].speed*0.1f);
+			myAnimation.Blend(animationName,0,clipTime*0.1f);
+			yield return new WaitForSeconds(clipTime*0.1f);
 			
 			skillHandler.SkillLocked = false;
 		}
