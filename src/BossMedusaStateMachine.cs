@@ -208,8 +208,8 @@ public class BossMedusaStateMachine : BossStateMachine {
 			spawnParticles[spawnParticles.Length -1].enableEmission = true;
 		}
 		else{
-			// Runs every physics step while summoning and only the boss is alive, so
-			// FinishAttackSummon may be started more than once.
+			// Ends the summon early once only the boss is alive; FinishAttackSummon clears
+			// summoning, so it starts once.
 			if(summoning){
 				StartCoroutine(medusaAnimator.FinishAttackSummon());	
 			}
@@ -272,14 +272,17 @@ public class BossMedusaStateMachine : BossStateMachine {
 	}
 	
 	/// <summary>
-	/// When maxSummons reaches 0 no more summons play, but the flags still reset so the boss
-	/// returns to normal behaviour.
+	/// When maxSummons reaches 0 no more summons play, but the flags still reset and the summon
+	/// point is dropped as target so the boss returns to normal behaviour.
 	/// </summary>
 	private void StartSummoning(){
 		if(maxSummons > 0){
 			StartCoroutine(medusaAnimator.PlayAttackSummon());
 			maxSummons --;
 		}		
+		else{
+			RemoveTarget();
+		}
 		
 		timerRunning = false;
 		readyToSummon = false;

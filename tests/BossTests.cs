@@ -154,6 +154,13 @@ public class BossTests : BossTest
 		Assert.True(medusaHealth.Health > before);
 		Assert.False(medusa.summoning);
 
+		// With no summon left she goes back to the summon point once more, then turns to a hero at
+		// once instead of striking at the point.
+		RunUntil(() => medusa.TargetTransform == medusa.spawnWaypoint, medusa.timeBetweenSummons + 1);
+		RunUntil(() => medusa.TargetTransform != medusa.spawnWaypoint, 5);
+		Run(0.1f);
+		Assert.Contains(medusa.TargetTransform == null ? null : medusa.TargetTransform.gameObject, PlayerStats.activeCharacters);
+
 		KillBossAndWin(() => GlobalStats.bossMedusaKills, () => GlobalStats.bossMedusaKillsDante);
 	}
 
