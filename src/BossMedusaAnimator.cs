@@ -182,7 +182,9 @@ public class BossMedusaAnimator : BossAnimator {
 		}
 		yield return new WaitForSeconds(medusaSM.timeAfterSummons);
 
-		StartCoroutine(FinishAttackSummon());
+		// Not when the minions' deaths have ended the summon already.
+		if(medusaSM.summoning)
+			StartCoroutine(FinishAttackSummon());
 	}
 	/// <summary>
 	/// Public so the state machine can end a summon early; it also restarts the summon timer.

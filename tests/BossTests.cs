@@ -267,5 +267,10 @@ public class BossTests : BossTest
 		before = health.Health;
 		health.TakeDamage(100, true, 0);
 		Assert.InRange(before - health.Health, 90, 110);
+
+		// It ends once: no second end after timeAfterSummons drops her target mid-attack.
+		Run(1.1f);
+		RunUntil(() => medusa.shadowAnimation.IsPlaying("ShadowAnimSummonEnd"), medusa.timeAfterSummons + 1);
+		Assert.False(medusa.shadowAnimation.IsPlaying("ShadowAnimSummonEnd"));
 	}
 }
