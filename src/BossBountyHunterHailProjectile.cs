@@ -74,8 +74,8 @@ public class BossBountyHunterHailProjectile : MissileProjectileTemplate
 			hitClipAS.PlayClip();
 			for (int i = 0; i < possibleTargets.Length; i++)
 			{
-				HealthHandler component = possibleTargets[i].gameObject.GetComponent<HealthHandler>();
-				component.TakeDamage(damage, true, 0.1f, 2f);
+				HealthHandler targetHealthHandler = possibleTargets[i].gameObject.GetComponent<HealthHandler>();
+				targetHealthHandler.TakeDamage(damage, true, 0.1f, 2f);
 				possibleTargets[i].rigidbody.AddForce((possibleTargets[i].transform.position - myTransform.position).normalized * force, ForceMode.Impulse);
 			}
 		}

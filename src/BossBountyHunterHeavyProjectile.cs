@@ -100,12 +100,12 @@ public class BossBountyHunterHeavyProjectile : MissileProjectileTemplate
 	{
 		if (col.gameObject.layer == 10)
 		{
-			HealthHandler component = col.gameObject.GetComponent<HealthHandler>();
+			HealthHandler targetHealthHandler = col.gameObject.GetComponent<HealthHandler>();
 			// A player in the "bladestorm" status takes no damage or knockback, but the shot is
 			// still destroyed.
-			if (component.AbnormalStatus != "bladestorm")
+			if (targetHealthHandler.AbnormalStatus != "bladestorm")
 			{
-				component.TakeDamage(damage, true, 0.1f, 2f);
+				targetHealthHandler.TakeDamage(damage, true, 0.1f, 2f);
 				col.rigidbody.AddForce((col.transform.position - myTransform.position).normalized * force, ForceMode.Impulse);
 			}
 			Destruction();

@@ -56,12 +56,12 @@ public class BossBountyHunterNormalProjectile : MissileProjectileTemplate
 	{
 		if (col.gameObject.layer == 10)
 		{
-			HealthHandler component = col.gameObject.GetComponent<HealthHandler>();
+			HealthHandler targetHealthHandler = col.gameObject.GetComponent<HealthHandler>();
 			// A player in "bladestorm" is spared damage and knockback; the shot is destroyed
 			// either way.
-			if (component.AbnormalStatus != "bladestorm")
+			if (targetHealthHandler.AbnormalStatus != "bladestorm")
 			{
-				component.TakeDamage(damage, true, 0.1f, 2f);
+				targetHealthHandler.TakeDamage(damage, true, 0.1f, 2f);
 				col.rigidbody.AddForce((col.transform.position - myTransform.position).normalized * force, ForceMode.Impulse);
 			}
 			Destruction();
