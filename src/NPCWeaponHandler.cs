@@ -27,12 +27,12 @@ public class NPCWeaponHandler : MonoBehaviour
 		}
 		
 		// Isntencio el arma correspondiente al personaje
-		GameObject impidingItem = (GameObject)Instantiate(DataStore.Instance.weaponsList[charIndex].weaponList[PlayerStats.equippedWeapon[charIndex]].weaponPrefab, targetTransform.position, targetTransform.rotation);
+		GameObject weapon = (GameObject)Instantiate(DataStore.Instance.weaponsList[charIndex].weaponList[PlayerStats.equippedWeapon[charIndex]].weaponPrefab, targetTransform.position, targetTransform.rotation);
 		
 		// Asigno el arma al parent
-		impidingItem.transform.parent = targetTransform;
+		weapon.transform.parent = targetTransform;
 		// Reset after parenting so the weapon keeps its prefab size instead of inheriting the
 		// parent's scale.
-		impidingItem.transform.localScale = Vector3.one;
+		weapon.transform.localScale = Vector3.one;
 	}
 }
