@@ -39,16 +39,16 @@ public class EnemyHandlerNew : MonoBehaviour {
 	void Awake () {
 		// Example: with minEnemies 5 and player level 4, the float range is 6 to 10, giving 11 to
 		// 15 enemies.
-		totalEnemies = Mathf.RoundToInt(minEnemies + Random.Range(Mathf.CeilToInt((int)PlayerStats.playerLevel) * 1.5f, Mathf.CeilToInt(PlayerStats.playerLevel * 2.5f)));
+		totalEnemies = Mathf.RoundToInt(minEnemies + Random.Range(Mathf.CeilToInt(PlayerStats.playerLevel) * 1.5f, Mathf.CeilToInt(PlayerStats.playerLevel * 2.5f)));
 		
         maxTimeBetweenEnemies = 4;
 		// Level 0 gives 2.5 s, level 5 gives 1.5 s, and level 10 or higher gives 0.5 s.
-		minTimeBetweenEnemies = 0.5f + 2f * (1 - Mathf.Clamp01((int)PlayerStats.playerLevel / 10f));
+		minTimeBetweenEnemies = 0.5f + 2f * (1 - Mathf.Clamp01(PlayerStats.playerLevel / 10f));
 		timeBetweenEnemies = maxTimeBetweenEnemies;
 
         // Level 2 allows the first three enemy types, capped at the array length. The int
         // Random.Range excludes maxEnemyTypes.
-        int maxEnemyTypes = 1 + Mathf.FloorToInt((int)PlayerStats.playerLevel);
+        int maxEnemyTypes = 1 + Mathf.FloorToInt(PlayerStats.playerLevel);
         if (maxEnemyTypes > possibleEnemyTypes.Length)
             maxEnemyTypes = possibleEnemyTypes.Length;
         
