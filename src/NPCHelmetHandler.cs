@@ -25,9 +25,9 @@ public class NPCHelmetHandler : MonoBehaviour
 		
 		// Path "Helmets/<char>/<id as two digits>", e.g. character 2 with helmet 5 loads
 		// "Helmets/2/05" from Resources.
-		string helmet = "Helmets/" + charIndex.ToString() + "/" + PlayerStats.equippedHelmet[charIndex].ToString("D2");
+		string helmetPath = "Helmets/" + charIndex.ToString() + "/" + PlayerStats.equippedHelmet[charIndex].ToString("D2");
 		GameObject helmetGO = (GameObject)Instantiate(
-			(GameObject)Resources.Load(helmet), 
+			(GameObject)Resources.Load(helmetPath), 
 			targetTransform.position, 
 			targetTransform.rotation);
 		helmetGO.transform.parent = targetTransform;
