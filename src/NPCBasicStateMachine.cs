@@ -163,7 +163,7 @@ public class NPCBasicStateMachine : MonoBehaviour
         // The next line reads element 0, so this must return at least one source.
         audioSourcesDying = AudioSourceExtension.AttachAudioSources(audioSourcesDying, clipDying, myTransform);
 
-        (audioSourcesDying[0].gameObject).AddComponent<SFXListener>();
+        audioSourcesDying[0].gameObject.AddComponent<SFXListener>();
     }
 
     /// <summary>
