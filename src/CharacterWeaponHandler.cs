@@ -17,10 +17,10 @@ public class CharacterWeaponHandler : MonoBehaviour {
 		}
 
 		//Instantiate the selected Character's weapon
-		GameObject character = (GameObject) Instantiate(DataStore.Instance.weaponsList[PlayerStats.selectedCharacter].weaponList[PlayerStats.equippedWeapon[PlayerStats.selectedCharacter]].weaponPrefab, targetTransform.position, targetTransform.rotation);
-		character.transform.parent = targetTransform;
+		GameObject weapon = (GameObject) Instantiate(DataStore.Instance.weaponsList[PlayerStats.selectedCharacter].weaponList[PlayerStats.equippedWeapon[PlayerStats.selectedCharacter]].weaponPrefab, targetTransform.position, targetTransform.rotation);
+		weapon.transform.parent = targetTransform;
 		// Scale is reset after parenting so the weapon takes the target's scale.
-		character.transform.localScale = Vector3.one;
+		weapon.transform.localScale = Vector3.one;
 	}
 
 }
