@@ -52,7 +52,7 @@ public class SkillCharge : CharacterSkillTemplate
     /// <summary>
     /// The renderer of the object attached to the player when using the skill
     /// </summary>
-    private Renderer chargeMaterial;
+    private Renderer chargeRenderer;
     /// <summary>
     /// A color object used to update the color of the object attached to the player when using the skill
     /// </summary>
@@ -77,7 +77,7 @@ public class SkillCharge : CharacterSkillTemplate
         
         // Created once, parented to the character and hidden, then reused on each cast.
         chargeObject = (GameObject)Instantiate(spellPrefab[0], skillHandler.MyTransformPos, skillHandler.MyTransform.rotation);
-        chargeMaterial = chargeObject.GetComponentInChildren<Renderer>();
+        chargeRenderer = chargeObject.GetComponentInChildren<Renderer>();
 
         chargeObject.transform.parent = skillHandler.MyTransform;
 
@@ -126,7 +126,7 @@ public class SkillCharge : CharacterSkillTemplate
             myRigidbody.AddForce((skillHandler.PlaceholderFrontDirectionPos - skillHandler.MyTransformPos).normalized * speed, ForceMode.VelocityChange);
 
             chargeColor.a = 1;
-            chargeMaterial.material.SetColor("_TintColor", chargeColor);
+            chargeRenderer.material.SetColor("_TintColor", chargeColor);
 
             chargeObject.SetActive(true);
 
@@ -139,7 +139,7 @@ public class SkillCharge : CharacterSkillTemplate
                 duration -= Time.deltaTime;
 
                 chargeColor.a = (duration / timePerTick);
-                chargeMaterial.material.SetColor("_TintColor", chargeColor);
+                chargeRenderer.material.SetColor("_TintColor", chargeColor);
 
                 // One iteration per rendered frame.
                 yield return new WaitForEndOfFrame();
