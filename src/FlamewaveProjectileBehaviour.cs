@@ -32,7 +32,7 @@ public class FlamewaveProjectileBehaviour : MonoBehaviour
         particles.Play(true);
 
         // Started before the damage loop so the object always deactivates after three seconds.
-        StartCoroutine(CheckRange());
+        StartCoroutine(DisableTimed());
 
         Collider[] targets = Physics.OverlapSphere(myTransform.position, radius, layerEnemies);
 
@@ -54,7 +54,7 @@ public class FlamewaveProjectileBehaviour : MonoBehaviour
         }
     }
 
-    IEnumerator CheckRange()
+    IEnumerator DisableTimed()
 	{
         // Three seconds covers the particle effect; after that the object goes back to the pool.
         yield return new WaitForSeconds(3);
