@@ -82,7 +82,7 @@ public class SkillEarthquake : CharacterSkillTemplateAutoTarget {
 			for(byte i = 1; i <= ticks; i++) {
 				EffectsHandler.ShakeCamera(2f);
 
-				percent = i/(float)ticks;
+				percent = i/ticks;
 				burstPosition = initialPosition + (distance) * percent;
 
 				// Position is written to the pool's current index before Spawn, so it has to be

@@ -24,7 +24,7 @@ public class SkillMinelauncher : CharacterSkillTemplateAutoTarget {
 		
 		mines = new ObjectRecycler();
 		// The pool holds three casts' worth of mines, rounded up.
-		mines.CreatePool(ObjectName.skillHolder,"Wyatt-Minelauncher",spellPrefab[0],Mathf.CeilToInt(((float)ticks)*3));
+		mines.CreatePool(ObjectName.skillHolder,"Wyatt-Minelauncher",spellPrefab[0],Mathf.CeilToInt(ticks*3));
 		
 		minesBehaviour = new MineProjectileBehaviour[mines.all.Count];
 		for(int a=0;a<mines.all.Count;a++) {

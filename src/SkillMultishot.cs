@@ -18,7 +18,7 @@ public class SkillMultishot : CharacterSkillTemplateAutoTarget {
 		
 		projectiles = new ObjectRecycler();
 		// The pool holds three volleys, so earlier shots can still be fading while new ones spawn.
-		projectiles.CreatePool(ObjectName.skillHolder,"Wyatt-Multishot",spellPrefab[0],Mathf.CeilToInt(((float)ticks)*3));
+		projectiles.CreatePool(ObjectName.skillHolder,"Wyatt-Multishot",spellPrefab[0],Mathf.CeilToInt(ticks*3));
 		
 		projectileBehaviour = new MultishotProjectileBehaviour[projectiles.all.Count];
 		for(int a=0;a<projectiles.all.Count;a++) {
