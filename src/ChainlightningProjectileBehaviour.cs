@@ -120,7 +120,7 @@ public class ChainlightningProjectileBehaviour : MissileProjectileTemplate
     {
         if (col.gameObject.layer == 11 || col.gameObject.layer == 23)
         {
-            if(PlayerStats.selectedCharacter == 2)
+            if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.LYLE)
             {
                 CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
             }

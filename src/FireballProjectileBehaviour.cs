@@ -74,7 +74,7 @@ public class FireballProjectileBehaviour : MissileProjectileTemplate
     {
         if (col.gameObject.layer == 11 || col.gameObject.layer == 23)
         {
-            if(PlayerStats.selectedCharacter == 2)
+            if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.LYLE)
             {
                 CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
             }
@@ -93,13 +93,13 @@ public class FireballProjectileBehaviour : MissileProjectileTemplate
                 // stats for more than one character.
                 switch(PlayerStats.selectedCharacter)
                 {
-                    case 0:
+                    case (int)PlayerStats.CharacterName.DANTE:
                         GlobalStats.DanteKill();
                         break;
-                    case 1:
+                    case (int)PlayerStats.CharacterName.WYATT:
                         GlobalStats.WyattKill();
                         break;
-                    case 2:
+                    case (int)PlayerStats.CharacterName.LYLE:
                         GlobalStats.FireballKill();
                         GlobalStats.LyleKill();
                         break;

@@ -39,7 +39,7 @@ public class FlamewaveProjectileBehaviour : MonoBehaviour
         for (int i = 0; i < targets.Length; i++)
         {
             // The skill use is counted once per cast, and only when at least one enemy is hit.
-            if(PlayerStats.selectedCharacter == 2 && i == 0)
+            if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.LYLE && i == 0)
             {
                 CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
             }

@@ -85,7 +85,7 @@ public class FrostboltProjectileBehaviour : MissileProjectileTemplate
     {
         if (col.gameObject.layer == 11 || col.gameObject.layer == 23)
         {
-            if(PlayerStats.selectedCharacter == 2)
+            if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.LYLE)
             {
                 CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
             }

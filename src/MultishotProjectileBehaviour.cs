@@ -71,7 +71,7 @@ public class MultishotProjectileBehaviour : MissileProjectileTemplate {
 		// Only layers 11 or 23 take damage, but any collision ends the shot.
 		if(col.gameObject.layer == 11 || col.gameObject.layer == 23) {
 			AudioSourceExtension.PlayClip(audioSources);
-			if(PlayerStats.selectedCharacter == 1) {
+			if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.WYATT) {
 				CoroutineManager.Instance.StartCoroutine(PlayerStats.WyattSkillUse());
 			}
 			HealthHandler hHandler = col.gameObject.GetComponent<HealthHandler>();

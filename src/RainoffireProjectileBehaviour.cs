@@ -80,7 +80,7 @@ public class RainoffireProjectileBehaviour : MissileProjectileTemplate
             // the meteor.
             for (int i = 0; i < possibleTargets.Length; i++)
             {
-                if(PlayerStats.selectedCharacter == 2 && i == 0)
+                if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.LYLE && i == 0)
                 {
                     CoroutineManager.Instance.StartCoroutine(PlayerStats.LyleSkillUse());
                 }

@@ -92,7 +92,7 @@ public class RocketProjectileBehaviour : MissileProjectileTemplate {
 	/// </summary>
 	void OnCollisionEnter() {
 		if(randomShot == 1) {
-			if(PlayerStats.selectedCharacter == 1) {
+			if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.WYATT) {
 				CoroutineManager.Instance.StartCoroutine(PlayerStats.WyattSkillUse());
 			}
 			// Every collider found must have a HealthHandler and a rigidbody.
@@ -109,7 +109,7 @@ public class RocketProjectileBehaviour : MissileProjectileTemplate {
 			}
 		}
 		else {
-			if(PlayerStats.selectedCharacter == 1) {
+			if(PlayerStats.selectedCharacter == (int)PlayerStats.CharacterName.WYATT) {
 				CoroutineManager.Instance.StartCoroutine(PlayerStats.WyattSkillUse());
 			}
 			// The bonus rocket gives base damage over 1.5x the radius with 1.5x the force.
