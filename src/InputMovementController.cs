@@ -5,12 +5,12 @@ using System.Collections;
  *	Script for mobile control of the character movement
  */
 
+/// <summary>
+/// Touch-driven movement pad: a touch starting on a "PadLimit" collider spawns the pad there,
+/// dragging gives a unit direction, releasing shrinks it away.
+/// </summary>
 public class InputMovementController : MonoBehaviour 
 {
-	/// <summary>
-	/// Touch-driven movement pad: a touch starting on a "PadLimit" collider spawns the pad there,
-	/// dragging gives a unit direction, releasing shrinks it away.
-	/// </summary>
 	private Camera guiCamera;
 
 	public Transform movementPad;
