@@ -3,12 +3,12 @@ using System.Collections;
 
 public class GrenadeProjectileBehaviour : MonoBehaviour
 {
-	/// <summary>
-	/// endPosition must be set before the object is enabled; OnEnable builds the arc from it.
-	/// </summary>
 	public float damage, force, radius;
 	
 	private Vector3 iniPosition, midPosition;
+	/// <summary>
+	/// endPosition must be set before the object is enabled; OnEnable builds the arc from it.
+	/// </summary>
 	public Vector3 endPosition;
 	public float flightHeight;
 	private float percent; 
