@@ -157,7 +157,7 @@ public class InterfaceManager : MonoBehaviour
 
 				skillInfo[i].skillButtonInitialScale = skillButtons[i].transform.localScale;
 
-				StartCoroutine(CooldownHandler((int)i));
+				StartCoroutine(CooldownHandler(i));
 			}
 		}
 	}
