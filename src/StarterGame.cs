@@ -34,9 +34,7 @@ public class StarterGame : MonoBehaviour {
 		GlobalProgress.xpToReceive = 0;
 		GlobalProgress.goldToReceive = 0;
 		
-		int monsterLimit = 10;
-		
-		GlobalProgress.monstersLimit = monsterLimit;
+		GlobalProgress.monstersLimit = 10;
 		
 		GlobalProgress.levelFinished = false;
 		
