@@ -8,10 +8,10 @@ public class AutoDisable : MonoBehaviour {
 	/// Every enable restarts the timer, so the object hides itself 5 seconds after each enable.
 	/// </summary>
 	void OnEnable () {
-		StartCoroutine(CheckIfAlive());
+		StartCoroutine(DisableTimed());
 	}
 
-	private IEnumerator CheckIfAlive () {
+	private IEnumerator DisableTimed () {
 		yield return new WaitForSeconds(5);
 		
 		gameObject.SetActive(false);
