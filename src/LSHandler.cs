@@ -200,8 +200,8 @@ public class LSHandler : MonoBehaviour {
 		{
 			// Stops filling as soon as AddMission reports that no mission could be added, so the
 			// loop cannot spin forever.
-			bool done = MissionsHandler.Instance.AddMission();
-			if (!done)
+			bool added = MissionsHandler.Instance.AddMission();
+			if (!added)
 				break;
 		}
 		
