@@ -267,32 +267,32 @@ public class LFHandler : MonoBehaviour
 		{
 			if (i < MissionsHandler.Instance.ActiveMissions.Count)
 			{
-				GameObject tempObj = (GameObject)Instantiate(missionPrefab);
-				tempObj.transform.parent = missionContainer.transform;
-				tempObj.transform.localPosition = new Vector3(0, skipMissions * -140 + 100, -1);
-				tempObj.transform.localScale = Vector3.one;
+				GameObject missionObj = (GameObject)Instantiate(missionPrefab);
+				missionObj.transform.parent = missionContainer.transform;
+				missionObj.transform.localPosition = new Vector3(0, skipMissions * -140 + 100, -1);
+				missionObj.transform.localScale = Vector3.one;
 				
-				MissionInfo tempInfo = tempObj.GetComponent<MissionInfo>();
-				tempInfo.missionIcon.spriteName = MissionsHandler.Instance.ActiveMissions[i].missionId;
+				MissionInfo missionInfo = missionObj.GetComponent<MissionInfo>();
+				missionInfo.missionIcon.spriteName = MissionsHandler.Instance.ActiveMissions[i].missionId;
 
-				LanguageDictionary.SetNGUIString(tempInfo.missionDescription, MissionsHandler.Instance.ActiveMissions[i].missionId);
-				tempInfo.missionProgression.text = MissionsHandler.Instance.ActiveMissionsClass[i].currentProgress.ToString() + 
+				LanguageDictionary.SetNGUIString(missionInfo.missionDescription, MissionsHandler.Instance.ActiveMissions[i].missionId);
+				missionInfo.missionProgression.text = MissionsHandler.Instance.ActiveMissionsClass[i].currentProgress.ToString() + 
 					"/" + MissionsHandler.Instance.ActiveMissionsClass[i].targetProgress.ToString();
 				
 				// Asignar las estrellas segun la dificultad
-				for (int j = 0; j < tempInfo.missionStars.Length; j++)
+				for (int j = 0; j < missionInfo.missionStars.Length; j++)
 				{
 					// Stars above the difficulty index are hidden, so difficulty 1 shows two
 					// stars, matching the missionDifficulty + 1 added to totalStars below.
 					if (j > MissionsHandler.Instance.ActiveMissions[i].missionDifficulty)
-						tempInfo.missionStars[j].SetActive(false);
+						missionInfo.missionStars[j].SetActive(false);
 				}
 
 				if (MissionsHandler.Instance.ActiveMissions[i].missionCompleted)
 				{
 					totalStars += MissionsHandler.Instance.ActiveMissions[i].missionDifficulty + 1;
-					tempInfo.missionCompleted.enableEmission = true;
-					missionsCompleted.Add(tempInfo);
+					missionInfo.missionCompleted.enableEmission = true;
+					missionsCompleted.Add(missionInfo);
 
 					MissionsHandler.Instance.RemoveActiveMission(MissionsHandler.Instance.ActiveMissions[i].missionId, MissionsHandler.Instance.ActiveMissions[i].missionDifficulty);
 					// Removing the mission shifts the next one into index i, so i is held back.
@@ -302,26 +302,26 @@ public class LFHandler : MonoBehaviour
 				}
 				else
 				{
-					tempInfo.missionCompleted.enableEmission = false;
+					missionInfo.missionCompleted.enableEmission = false;
 				}
 			}
 			else if (skipMissions < MissionsHandler.Instance.maxMissionsActive)
 			{
-				GameObject tempObj = (GameObject)Instantiate(missionPrefab);
-				tempObj.transform.parent = missionContainer.transform;
-				tempObj.transform.localPosition = new Vector3(0, skipMissions * -140 + 100, -1);
-				tempObj.transform.localScale = Vector3.one;
+				GameObject missionObj = (GameObject)Instantiate(missionPrefab);
+				missionObj.transform.parent = missionContainer.transform;
+				missionObj.transform.localPosition = new Vector3(0, skipMissions * -140 + 100, -1);
+				missionObj.transform.localScale = Vector3.one;
 				
-				MissionInfo tempInfo = tempObj.GetComponent<MissionInfo>();
-				tempInfo.missionIcon.spriteName = "Nomoremissions";
+				MissionInfo missionInfo = missionObj.GetComponent<MissionInfo>();
+				missionInfo.missionIcon.spriteName = "Nomoremissions";
 				
-				LanguageDictionary.SetNGUIString(tempInfo.missionDescription, "noMoreMissions");
-				tempInfo.missionCompleted.enableEmission = false;
-				tempInfo.missionProgression.text = string.Empty;
+				LanguageDictionary.SetNGUIString(missionInfo.missionDescription, "noMoreMissions");
+				missionInfo.missionCompleted.enableEmission = false;
+				missionInfo.missionProgression.text = string.Empty;
 				
-				for (int j = 0; j < tempInfo.missionStars.Length; j++)
+				for (int j = 0; j < missionInfo.missionStars.Length; j++)
 				{
-					tempInfo.missionStars[j].SetActive(false);
+					missionInfo.missionStars[j].SetActive(false);
 				}
 			}
 			skipMissions++;
@@ -332,50 +332,50 @@ public class LFHandler : MonoBehaviour
 			// The added mission is read from the last index of ActiveMissions.
 			if (MissionsHandler.Instance.AddMission())
 			{
-				GameObject tempObj = (GameObject)Instantiate(missionPrefab);
-				tempObj.transform.parent = missionContainer.transform;
+				GameObject missionObj = (GameObject)Instantiate(missionPrefab);
+				missionObj.transform.parent = missionContainer.transform;
 				// Starts off screen to the left on the same row as the completed mission it
 				// replaces; FillMissionsXP slides it to x 0.
-				tempObj.transform.localPosition = new Vector3(-1000, missionsCompleted[i].transform.localPosition.y, -1);
-				tempObj.transform.localScale = Vector3.one;
+				missionObj.transform.localPosition = new Vector3(-1000, missionsCompleted[i].transform.localPosition.y, -1);
+				missionObj.transform.localScale = Vector3.one;
 				
-				MissionInfo tempInfo = tempObj.GetComponent<MissionInfo>();
-				tempInfo.missionIcon.spriteName = MissionsHandler.Instance.ActiveMissions[MissionsHandler.Instance.ActiveMissions.Count-1].missionId;
+				MissionInfo missionInfo = missionObj.GetComponent<MissionInfo>();
+				missionInfo.missionIcon.spriteName = MissionsHandler.Instance.ActiveMissions[MissionsHandler.Instance.ActiveMissions.Count-1].missionId;
 
-				LanguageDictionary.SetNGUIString(tempInfo.missionDescription, MissionsHandler.Instance.ActiveMissions[MissionsHandler.Instance.ActiveMissions.Count-1].missionId);
-				tempInfo.missionCompleted.enableEmission = false;
-				tempInfo.missionProgression.text = MissionsHandler.Instance.ActiveMissionsClass[MissionsHandler.Instance.ActiveMissions.Count - 1].currentProgress.ToString() + 
+				LanguageDictionary.SetNGUIString(missionInfo.missionDescription, MissionsHandler.Instance.ActiveMissions[MissionsHandler.Instance.ActiveMissions.Count-1].missionId);
+				missionInfo.missionCompleted.enableEmission = false;
+				missionInfo.missionProgression.text = MissionsHandler.Instance.ActiveMissionsClass[MissionsHandler.Instance.ActiveMissions.Count - 1].currentProgress.ToString() + 
 					"/" + MissionsHandler.Instance.ActiveMissionsClass[MissionsHandler.Instance.ActiveMissions.Count - 1].targetProgress.ToString();
 				
 				// Asignar las estrellas segun la dificultad
-				for (int j = 0; j < tempInfo.missionStars.Length; j++)
+				for (int j = 0; j < missionInfo.missionStars.Length; j++)
 				{
 					if (j > MissionsHandler.Instance.ActiveMissions[MissionsHandler.Instance.ActiveMissions.Count-1].missionDifficulty)
-						tempInfo.missionStars[j].SetActive(false);
+						missionInfo.missionStars[j].SetActive(false);
 				}
 				
-				newMissions.Add(tempObj);
+				newMissions.Add(missionObj);
 			}
 			else
 			{
-				GameObject tempObj = (GameObject)Instantiate(missionPrefab);
-				tempObj.transform.parent = missionContainer.transform;
-				tempObj.transform.localPosition = new Vector3(-1000, missionsCompleted[i].transform.localPosition.y, -1);
-				tempObj.transform.localScale = Vector3.one;
+				GameObject missionObj = (GameObject)Instantiate(missionPrefab);
+				missionObj.transform.parent = missionContainer.transform;
+				missionObj.transform.localPosition = new Vector3(-1000, missionsCompleted[i].transform.localPosition.y, -1);
+				missionObj.transform.localScale = Vector3.one;
 				
-				MissionInfo tempInfo = tempObj.GetComponent<MissionInfo>();
-				tempInfo.missionIcon.spriteName = "Nomoremissions";
+				MissionInfo missionInfo = missionObj.GetComponent<MissionInfo>();
+				missionInfo.missionIcon.spriteName = "Nomoremissions";
 				
-				LanguageDictionary.SetNGUIString(tempInfo.missionDescription, "noMoreMissions");
-				tempInfo.missionCompleted.enableEmission = false;
-				tempInfo.missionProgression.text = string.Empty;
+				LanguageDictionary.SetNGUIString(missionInfo.missionDescription, "noMoreMissions");
+				missionInfo.missionCompleted.enableEmission = false;
+				missionInfo.missionProgression.text = string.Empty;
 				
-				for (int j = 0; j < tempInfo.missionStars.Length; j++)
+				for (int j = 0; j < missionInfo.missionStars.Length; j++)
 				{
-					tempInfo.missionStars[j].SetActive(false);
+					missionInfo.missionStars[j].SetActive(false);
 				}
 				
-				newMissions.Add(tempObj);
+				newMissions.Add(missionObj);
 			}
 		}
 	}
