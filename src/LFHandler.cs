@@ -261,7 +261,7 @@ public class LFHandler : MonoBehaviour
 	{
 		missionsCompleted = new List<MissionInfo>();
 
-		int skipMissions = 0;
+		int rowIndex = 0;
 
 		for (int i = 0; i < MissionsHandler.Instance.maxMissionsActive; i++)
 		{
@@ -269,7 +269,7 @@ public class LFHandler : MonoBehaviour
 			{
 				GameObject missionObj = (GameObject)Instantiate(missionPrefab);
 				missionObj.transform.parent = missionContainer.transform;
-				missionObj.transform.localPosition = new Vector3(0, skipMissions * -140 + 100, -1);
+				missionObj.transform.localPosition = new Vector3(0, rowIndex * -140 + 100, -1);
 				missionObj.transform.localScale = Vector3.one;
 				
 				MissionInfo missionInfo = missionObj.GetComponent<MissionInfo>();
@@ -296,7 +296,7 @@ public class LFHandler : MonoBehaviour
 
 					MissionsHandler.Instance.RemoveActiveMission(MissionsHandler.Instance.ActiveMissions[i].missionId, MissionsHandler.Instance.ActiveMissions[i].missionDifficulty);
 					// Removing the mission shifts the next one into index i, so i is held back.
-					// skipMissions still advances, so the completed mission keeps its row. Example
+					// rowIndex still advances, so the completed mission keeps its row. Example
 					// with 3 slots and the first of 3 completed: rows land at y 100, -40 and -180.
 					i--;
 				}
@@ -305,11 +305,11 @@ public class LFHandler : MonoBehaviour
 					missionInfo.missionCompleted.enableEmission = false;
 				}
 			}
-			else if (skipMissions < MissionsHandler.Instance.maxMissionsActive)
+			else if (rowIndex < MissionsHandler.Instance.maxMissionsActive)
 			{
 				GameObject missionObj = (GameObject)Instantiate(missionPrefab);
 				missionObj.transform.parent = missionContainer.transform;
-				missionObj.transform.localPosition = new Vector3(0, skipMissions * -140 + 100, -1);
+				missionObj.transform.localPosition = new Vector3(0, rowIndex * -140 + 100, -1);
 				missionObj.transform.localScale = Vector3.one;
 				
 				MissionInfo missionInfo = missionObj.GetComponent<MissionInfo>();
@@ -324,7 +324,7 @@ public class LFHandler : MonoBehaviour
 					missionInfo.missionStars[j].SetActive(false);
 				}
 			}
-			skipMissions++;
+			rowIndex++;
 		}
 
 		for (int i = 0; i < missionsCompleted.Count; i++)
