@@ -88,8 +88,8 @@ public class ShopHandler : MonoBehaviour
 		// Health = base + level * multiplier + weapon bonus, e.g. 100 + 5 * 20 + 15 = 215.
 		healthLabel.text = (
 			DataStore.Instance.initialHealth[ShopCameraHandler.Instance.index] + 
-			(float)((PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index])) + 
-			(float)PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
+			(PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index]) + 
+			PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
 		).ToString();
 		// Damage shown as percent: modifier 0.25 at level 5 gives 25 + 50 = 75.
 		damageLabel.text = (
@@ -278,8 +278,8 @@ public class ShopHandler : MonoBehaviour
 		
 		healthLabel.text = (
 			DataStore.Instance.initialHealth[ShopCameraHandler.Instance.index] + 
-			(float)((PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index])) + 
-			(float)PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
+			(PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index]) + 
+			PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
 		).ToString();
 		damageLabel.text = (
 			((PlayerStats.damageModifier[ShopCameraHandler.Instance.index] * 100)) + (PlayerStats.playerLevel * 10)
@@ -386,8 +386,8 @@ public class ShopHandler : MonoBehaviour
 		
 		healthLabel.text = (
 			DataStore.Instance.initialHealth[ShopCameraHandler.Instance.index] + 
-			(float)((PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index])) + 
-			(float)PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
+			(PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index]) + 
+			PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
 		).ToString();
 		damageLabel.text = (
 			((PlayerStats.damageModifier[ShopCameraHandler.Instance.index] * 100)) + (PlayerStats.playerLevel * 10)
@@ -411,8 +411,8 @@ public class ShopHandler : MonoBehaviour
 		
 		healthLabel.text = (
 			DataStore.Instance.initialHealth[ShopCameraHandler.Instance.index] + 
-			(float)((PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index])) + 
-			(float)PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
+			(PlayerStats.playerLevel * DataStore.Instance.healthMultipliers[ShopCameraHandler.Instance.index]) + 
+			PlayerStats.healthModifier[ShopCameraHandler.Instance.index]
 		).ToString();
 		damageLabel.text = (
 			((PlayerStats.damageModifier[ShopCameraHandler.Instance.index] * 100)) + (PlayerStats.playerLevel * 10)
