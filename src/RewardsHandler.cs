@@ -298,22 +298,22 @@ public class RewardsHandler : MonoBehaviour
 							charName = LanguageDictionary.stringValues["lyle"];
 							break;
 					}
-					string str = string.Empty;
+					string shownCharName = string.Empty;
 	
 					switch(ShopCameraHandler.Instance.index)
 					{
 					case 0:
-						str = LanguageDictionary.stringValues["dante"];
+						shownCharName = LanguageDictionary.stringValues["dante"];
 						break;
 					case 1:
-						str = LanguageDictionary.stringValues["wyatt"];
+						shownCharName = LanguageDictionary.stringValues["wyatt"];
 						break;
 					case 2:
-						str = LanguageDictionary.stringValues["lyle"];
+						shownCharName = LanguageDictionary.stringValues["lyle"];
 						break;
 					}
 						
-					LanguageDictionary.ConvertNGUIString(popupPanelLabel, string.Format(LanguageDictionary.stringValues["itemInUse"], charName, str));
+					LanguageDictionary.ConvertNGUIString(popupPanelLabel, string.Format(LanguageDictionary.stringValues["itemInUse"], charName, shownCharName));
 					popupPanel.gameObject.SetActive(true);
 					TweenAlpha.Begin(popupPanel.gameObject, 0.5f, 1.0f);
 					
