@@ -209,7 +209,11 @@ public class BossTests : BossTest
 	[Fact]
 	public void DragonLandsFromEveryFlightAfterItsSixSummons()
 	{
-		LoadFlyingDragon(dragon => dragon.flightHeight = 1.1f);
+		// Tough enough that the heroes don't kill it between its eight flights.
+		LoadFlyingDragon(dragon => {
+			dragon.flightHeight = 1.1f;
+			dragon.GetComponent<BossHealthHandler>().bossHealth = 1e5f;
+		});
 		// Six flights send a minion each (which stays far off); the two after them sweep the flame
 		// ten times faster.
 		for (int flight = 1; flight <= 8; flight++) {
