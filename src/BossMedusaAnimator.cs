@@ -143,7 +143,7 @@ public class BossMedusaAnimator : BossAnimator {
 		for( int i = 0 ; i < medusaSM.attackSpikesCount ; i ++ ) {
 			// Spikes go at i/count along the line, e.g. 4 spikes land at 0, 25%, 50% and 75%,
 			// never at the full range.
-			percent = (float)i / medusaSM.attackSpikesCount;
+			percent = i / medusaSM.attackSpikesCount;
 			medusaSM.SpawnAttackSpikes( initialPosition + distance * percent, i );
 			yield return new WaitForSeconds ( medusaSM.attackSpikesInterval );
 		}
